@@ -1,0 +1,22 @@
+namespace Ixvotix
+{
+	namespace AudioLab
+	{
+		namespace Native
+		{
+			/// <summary>
+			/// Reads the boolean attribute value straight through.
+			/// </summary>
+			public class TMLASFBooleanAttribute
+			{
+				static public unsafe System.Boolean GetVC_Value( System.Int32 Instance)
+				{
+					System.Boolean _result;
+					_result = Module1._TMLASFBooleanAttribute_GetVC_Value( Instance);
+					return _result;
+				}
+			}
+
+		}
+	}
+}

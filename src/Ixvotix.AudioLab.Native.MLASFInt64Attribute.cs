@@ -1,0 +1,22 @@
+namespace Ixvotix
+{
+	namespace AudioLab
+	{
+		namespace Native
+		{
+			/// <summary>
+			/// Reads the 64-bit attribute value straight through.
+			/// </summary>
+			public class TMLASFInt64Attribute
+			{
+				static public unsafe System.Int64 GetVC_Value( System.Int32 Instance)
+				{
+					System.Int64 _result;
+					_result = Module1._TMLASFInt64Attribute_GetVC_Value( Instance);
+					return _result;
+				}
+			}
+
+		}
+	}
+}

@@ -1,0 +1,26 @@
+namespace Ixvotix
+{
+	namespace AudioLab
+	{
+		namespace Native
+		{
+			/// <summary>
+			/// Logger lifecycle. Only Open reports a result.
+			/// </summary>
+			public class TALWMFBaseLogger
+			{
+				static public unsafe System.Boolean Open( System.Int32 Instance)
+				{
+					System.Boolean _result;
+					_result = Module1._TALWMFBaseLogger_Open( Instance);
+					return _result;
+				}
+				static public unsafe void Close( System.Int32 Instance)
+				{
+					Module1._TALWMFBaseLogger_Close( Instance);
+				}
+			}
+
+		}
+	}
+}

@@ -1,0 +1,25 @@
+namespace Ixvotix
+{
+	namespace AudioLab
+	{
+		namespace Native
+		{
+			/// <summary>
+			/// Property bridge for the capture source's enabled flag.
+			/// </summary>
+			public class TVLDSCaptureSource
+			{
+				static public unsafe System.Boolean GetEnabledProp( System.Int32 Instance)
+				{
+					System.Boolean _result;
+					_result = Module1._TVLDSCaptureSource_GetEnabledProp( Instance);
+					return _result;
+				}
+				static public unsafe void SetEnabledProp( System.Int32 Instance, System.Boolean Value )
+				{
+					Module1._TVLDSCaptureSource_SetEnabledProp( Instance, Value);
+				}
+			}
+		}
+	}
+}
