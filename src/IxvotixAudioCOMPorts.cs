@@ -34,7 +34,7 @@ namespace Ixvotix
 					{
 						if( _m_Dispatcher != null )
 						{
-							Module1.DeleteErrorCallback( _m_Dispatcher, 1u );
+							Module1.DeleteDsGraphErrorCallback( _m_Dispatcher, 1u );
 							_m_Dispatcher = null;
 						}
 					}
@@ -105,7 +105,7 @@ namespace Ixvotix
 					{
 						if( _m_Dispatcher != null )
 						{
-							Module1.DeleteWarningCallback( _m_Dispatcher, 1u );
+							Module1.DeleteDsGraphWarningCallback( _m_Dispatcher, 1u );
 							_m_Dispatcher = null;
 						}
 					}
@@ -168,7 +168,7 @@ namespace Ixvotix
 					{
 						if( _m_Dispatcher != null )
 						{
-							Module1.DeleteEventHandlerCallback( _m_Dispatcher, 1u );
+							Module1.DeleteDsGraphEventHandlerCallback( _m_Dispatcher, 1u );
 							_m_Dispatcher = null;
 						}
 					}

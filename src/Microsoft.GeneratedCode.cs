@@ -52,7 +52,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* _getFiberPtrId();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("AudioLabVCL", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_amsg_exit", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void _amsg_exit(int P_0);
@@ -61,117 +61,119 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void __security_init_cookie();
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("AudioLabVCL", CallingConvention = CallingConvention.StdCall, EntryPoint = "Sleep", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void Sleep(uint P_0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[SuppressUnmanagedCodeSecurity]
-	public static extern void ThrowModuleLoadException(string P_0, Exception P_1);
+	public static void ThrowModuleLoadException(string P_0, Exception P_1)
+	{
+		throw new InvalidOperationException(P_0, P_1);
+	}
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[SuppressUnmanagedCodeSecurity]
-	public static extern void ThrowModuleLoadException(string P_0);
+	public static void ThrowModuleLoadException(string P_0)
+	{
+		throw new InvalidOperationException(P_0);
+	}
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("AudioLabVCL", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_CallThreadInit", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void _CallThreadInit();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[SuppressUnmanagedCodeSecurity]
-	public static extern void ThrowNestedModuleLoadException(Exception P_0, Exception P_1);
+	public static void ThrowNestedModuleLoadException(Exception P_0, Exception P_1)
+	{
+		// The load failure comes first; the failure of the cleanup after it, when there is one, second.
+		throw new AggregateException(P_1 == null ? new[] { P_0 } : new[] { P_0, P_1 });
+	}
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[SuppressUnmanagedCodeSecurity]
-	public static extern void RegisterModuleUninitializer(EventHandler P_0);
+	public static void RegisterModuleUninitializer(EventHandler P_0)
+	{
+		AppDomain.CurrentDomain.DomainUnload += P_0;
+		ExitCallbackRegistered = 1;
+	}
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("AudioLabVCL", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_cexit", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void _cexit();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("AudioLabVCL", CallingConvention = CallingConvention.Cdecl, EntryPoint = "terminate", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void terminate();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("AudioLabVCL", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_encode_pointer", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* _encode_pointer(void* P_0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("AudioLabVCL", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_decode_pointer", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* _decode_pointer(void* P_0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("AudioLabVCL", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_encoded_null", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* _encoded_null();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("AudioLabVCL", CallingConvention = CallingConvention.Cdecl, EntryPoint = "__FrameUnwindFilter", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int __FrameUnwindFilter(_EXCEPTION_POINTERS* pExPtrs);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "malloc", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* @new(uint P_0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "free", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void delete(void* P_0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "memset", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* memset(void* P_0, int P_1, uint P_2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("AudioLabVCL", CallingConvention = CallingConvention.StdCall, EntryPoint = "InterlockedDecrement", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int InterlockedDecrement(int* P_0);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("AudioLabVCL", CallingConvention = CallingConvention.StdCall, EntryPoint = "InterlockedIncrement", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int InterlockedIncrement(int* P_0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, EntryPoint = "memcpy", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* memcpy(void* P_0, void* P_1, uint P_2);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("AudioLabVCL", CallingConvention = CallingConvention.StdCall, EntryPoint = "VCL_LoadLibrary", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* VCL_LoadLibrary(sbyte* P_0);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("AudioLabVCL", CallingConvention = CallingConvention.StdCall, EntryPoint = "VCL_CallAnsiStringGetMember", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int VCL_CallAnsiStringGetMember(int P_0, int P_1);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("AudioLabVCL", CallingConvention = CallingConvention.StdCall, EntryPoint = "VCL_DestroyAnsiString", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void VCL_DestroyAnsiString(int P_0);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("AudioLabVCL", CallingConvention = CallingConvention.StdCall, EntryPoint = "VCL_GetCString", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern sbyte* VCL_GetCString(int P_0);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+	[DllImport("AudioLabVCL", CallingConvention = CallingConvention.StdCall, EntryPoint = "VCL_CreateAnsiString", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VCL_CreateAnsiString(sbyte* P_0);
@@ -757,7 +759,7 @@ internal partial class Module1
 	{
 		// SendOutputData is an in-out flag. The handler sees the native value and may change it,
 		// and the result is written back as 0 or 1.
-		AudioProcessDataEventArgs args = new AudioProcessDataEventArgs(new AudioBuffer(BufferIn), new AudioBuffer(BufferOut), *SendOutputData != 0);
+		AudioProcessDataEventArgs args = new AudioProcessDataEventArgs(new AudioBuffer((TALVCSimpleAudioBuffer*)BufferIn), new AudioBuffer((TALVCSimpleAudioBuffer*)BufferOut), *SendOutputData != 0);
 		// The word at offset 4 of the callback holds the handle of the sender object passed to the
 		// managed handler. The word at offset 0 holds the event delegate's handle.
 		GetProcessDataEvent((NativeTicket*)callback).Invoke(GetObjectHandleTarget((NativeHandle*)((nint)callback + 4)), args);
@@ -852,7 +854,7 @@ internal partial class Module1
 		// Whatever it leaves is written back as 0 or 1.
 		bool finished = *Finished != 0;
 		bool populated = *Populated != 0;
-		AudioGenerateEventArgs args = new AudioGenerateEventArgs(new AudioBuffer(BufferOut), populated, finished);
+		AudioGenerateEventArgs args = new AudioGenerateEventArgs(new AudioBuffer((TALVCSimpleAudioBuffer*)BufferOut), populated, finished);
 		// As with the filter callback, the event handle is at offset 0 and the sender handle is at
 		// offset 4.
 		GetGenerateEvent((NativeScalar*)callback).Invoke(GetObjectHandleTarget((NativeHandle*)((nint)callback + 4)), args);

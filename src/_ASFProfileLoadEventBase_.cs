@@ -26,7 +26,7 @@ namespace Ixvotix
 					{
 						if( _m_Dispatcher != null )
 						{
-							Module1.DeleteAsfProfileLoadCallback( _m_Dispatcher, 1u );
+							Module1.DeleteProfileLoadCallback( _m_Dispatcher, 1u );
 							_m_Dispatcher = null;
 						}
 					}

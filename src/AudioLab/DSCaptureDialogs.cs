@@ -18,8 +18,8 @@ namespace Ixvotix.AudioLab
 		private int m_Handle;
 		private string m_Name;
 		private int m_Value;
-		private int m_Getter;
-		private int m_Setter;
+		private nint m_Getter;
+		private nint m_Setter;
 		#endregion
 
 		#region Constructor Destructor
@@ -36,7 +36,7 @@ namespace Ixvotix.AudioLab
 			m_Setter = 0;
 		}
 
-		public DSCaptureDialogs( int handle, int getter, int setter, int value )
+		public DSCaptureDialogs( int handle, nint getter, nint setter, int value )
 		{
 			m_Handle = handle;
 			m_Name = "";

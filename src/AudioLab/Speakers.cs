@@ -8,8 +8,8 @@ public partial struct Speakers
 private int m_Handle;
 private string m_Name;
 private int m_Value;
-private int m_Getter;
-private int m_Setter;
+private nint m_Getter;
+private nint m_Setter;
 
 /// <summary>
 /// Each flag is one bit of m_Value, bits 0 to 17 from FrontLeft through TopBackRight; FrontLeft and
@@ -394,7 +394,7 @@ public Speakers(int value)
 /// <summary>
 /// Bound form that reads and writes the value through the given getter and setter.
 /// </summary>
-public Speakers(int handle, int getter, int setter, int value)
+public Speakers(int handle, nint getter, nint setter, int value)
 {
 	m_Handle = handle;
 	m_Name = "";
