@@ -1,9 +1,10 @@
 using System;
 using Ixvotix.AudioLab;
 using Ixvotix.AudioLab.Native;
+using Ixvotix.AudioLab.Native.ALGenericGen;
 using Vcl.Native;
 
-// Sets and reads the audio format of a native object through the library's bridges.
+// Sets and reads the audio format of a native object, then lets a generator's handler write a ramp.
 static class Program
 {
 	static void Main()
@@ -29,5 +30,31 @@ static class Program
 		Console.WriteLine("Bits:         " + TALAudioFormatBasic.GetBits(format));
 		Console.WriteLine("Channels:     " + TALAudioFormatBasic.GetCountChannels(format));
 		Console.WriteLine("Channel mask: 0x" + read.AsInt().ToString("X") + " (subwoofer " + read.Subwoofer + ", side left " + read.SideLeft + ")");
+
+		// A generator hands its handler a buffer in the generator's format on each pump.
+		TALGenericGen._LoagVCLLibrary_();
+		int generator = Access.VCL_CreateObject("TALCommonGen");
+		TALAudioFormatBasic.SetSampleRate(generator, 8000);
+		TALAudioFormatBasic.SetBits(generator, 16);
+		TALAudioFormatBasic.SetCountChannels(generator, 1);
+		AudioBuffer ramp = null;
+		using (var generate = new _GenerateEvent_())
+		{
+			generate.CheckReff(generator, "OnGenerate", (sender, args) =>
+			{
+				ramp = args.OutBuffer;
+				for (uint i = 0; i < ramp.GetSize(); i++)
+					ramp.SetItem(0, i, (int)i * 400);
+				args.Populated = true;
+			});
+			TALCommonGen.Start(generator);
+			TALCommonGen.Pump(generator);
+			generate.ClearReff(generator, "OnGenerate");
+		}
+		Console.Write("Ramp (" + ramp.GetSize() + " samples at " + ramp.GetSamplesPerSecond() + " Hz):");
+		for (int i = 0; i < 6; i++)
+			Console.Write(" " + ramp[i][0]);
+		Console.WriteLine(" ...");
+		ramp.Dispose();
 	}
 }

@@ -308,13 +308,13 @@ else				copySize = Src.GetByteSize();
 					_r_ = *(sbyte*)((Byte*)FDataPtr + ( Index * FDataStep ) + Channel );
 
 				else if( FSampleBitWidth == 16 )
-					_r_ = *(Int16*)((Byte*)FDataPtr + ( Index * FDataStep + Channel * FDataStep / 2) );
+					_r_ = *(Int16*)((Byte*)FDataPtr + ( Index * FDataStep + Channel * 2) );
                             
 				else if( FSampleBitWidth == 24 )
-					_r_ = Module1.aih( (Byte*)FDataPtr + ( Index * FDataStep + Channel * FDataStep / 3 ) );
+					_r_ = Module1.aih( (Byte*)FDataPtr + ( Index * FDataStep + Channel * 3 ) );
                             
 				else if( FSampleBitWidth == 32 )
-					_r_ = *(int*)((Byte*)FDataPtr + ( Index * FDataStep + Channel * FDataStep / 4 ));
+					_r_ = *(int*)((Byte*)FDataPtr + ( Index * FDataStep + Channel * 4 ));
                             
 				else
 					_r_ = 0;
@@ -339,15 +339,15 @@ else				copySize = Src.GetByteSize();
 				}
 				if( FSampleBitWidth == 16 )
 				{
-					*(Int16*)((Byte*)FDataPtr + ( Index * FDataStep + Channel * (FDataStep / 2) )) = (Int16)AValue;
+					*(Int16*)((Byte*)FDataPtr + ( Index * FDataStep + Channel * 2 )) = (Int16)AValue;
 				}
 				if( FSampleBitWidth == 24 )
 				{
-					Module1.aii( AValue, (Byte*)FDataPtr + ( Index * FDataStep + Channel * (FDataStep / 3 )) );
+					Module1.aii( AValue, (Byte*)FDataPtr + ( Index * FDataStep + Channel * 3 ) );
 				}
 				if( FSampleBitWidth == 32 )
 				{
-					*(Int32*)((Byte*)FDataPtr + ( Index * FDataStep + Channel * ( FDataStep / 4 ))) = AValue;
+					*(Int32*)((Byte*)FDataPtr + ( Index * FDataStep + Channel * 4 )) = AValue;
 				}
 			}
 		}

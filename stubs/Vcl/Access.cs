@@ -42,6 +42,10 @@ namespace Vcl.Native
 		[DllImport(Lib, EntryPoint = "VCL_Connect")]
 		public static extern void VCL_Connect(int output, int input);
 
+		/// <summary>How many buffers an audio output holds in its queue.</summary>
+		[DllImport(Lib, EntryPoint = "VCL_QueuedBuffers")]
+		public static extern int VCL_QueuedBuffers(int output);
+
 		[DllImport(Lib, EntryPoint = "VCL_CreateObject")]
 		static extern int CreateObject(string nativeClassName);
 

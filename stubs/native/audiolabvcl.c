@@ -212,3 +212,240 @@ EXPORT unsigned TALAudioFormatBasic_GetCountChannels(int h) { return (unsigned)c
 EXPORT void TALAudioFormatBasic_SetCountChannels(int h, unsigned v) { set(h, "CountChannels", v); }
 EXPORT int TALAudioFormatBasic_GetChannelMask(int h) { return (int)mask_of(h); }
 EXPORT void TALAudioFormatBasic_SetChannelMask(int h, int v) { set(h, "ChannelMask", (unsigned)v); }
+
+/* ---------------------------------------------------------------- audio buffers */
+
+/* Sample data, shared between buffers until one of them writes (copy-on-write). */
+typedef struct Data { int refs; unsigned size; unsigned char bytes[]; } Data;
+
+/* The engine's audio buffer; the proxy a callback receives is the buffer itself. */
+typedef struct Buf {
+    int tag;
+    int reserved;
+    volatile int refs;      /* byte offset 8: the reference count (AddRefBuffer) */
+    unsigned channels, bits, width, step, rate, mask;
+    int stampAvailable;
+    long long begin, end;
+    Data *data;
+} Buf;
+
+static Data *data_new(unsigned size)
+{
+    Data *d = calloc(1, sizeof(Data) + size + 1);
+    d->refs = 1;
+    d->size = size;
+    return d;
+}
+
+static void data_release(Data *d) { if (d && --d->refs == 0) free(d); }
+
+static Buf *buf_new(unsigned channels, unsigned bits, unsigned rate, unsigned mask, unsigned frames)
+{
+    Buf *b = calloc(1, sizeof(Buf));
+    b->tag = 0x41425546;
+    b->refs = 1;
+    b->channels = channels;
+    b->bits = bits;
+    b->width = (bits + 7) / 8 * 8;
+    b->step = channels * b->width / 8;
+    b->rate = rate;
+    b->mask = mask;
+    b->data = data_new(frames * b->step);
+    return b;
+}
+
+/* A second buffer with the same format and time stamp, sharing the data until one writes. */
+static Buf *buf_copy(Buf *src)
+{
+    Buf *b = malloc(sizeof(Buf));
+    *b = *src;
+    b->refs = 1;
+    b->data->refs++;
+    return b;
+}
+
+EXPORT void ReleaseGenericBuffer(Buf *b)
+{
+    if (b && __sync_sub_and_fetch(&b->refs, 1) == 0) {
+        data_release(b->data);
+        free(b);
+    }
+}
+
+/* Gives the buffer data of its own; keep copies the content, otherwise the new data is silent. */
+EXPORT void SL_Unique(Buf *b, int keep)
+{
+    if (!b || b->data->refs == 1) return;
+    Data *d = data_new(b->data->size);
+    if (keep) memcpy(d->bytes, b->data->bytes, d->size);
+    data_release(b->data);
+    b->data = d;
+}
+
+EXPORT void SL_Resize(Buf *b, int size)
+{
+    if (!b || size < 0) return;
+    Data *d = data_new((unsigned)size);
+    memcpy(d->bytes, b->data->bytes, d->size < b->data->size ? d->size : b->data->size);
+    data_release(b->data);
+    b->data = d;
+}
+
+EXPORT void *SL_BufferData(Buf *b) { return b ? b->data->bytes : NULL; }
+EXPORT unsigned SL_BufferByteSize(Buf *b) { return b ? b->data->size : 0; }
+EXPORT unsigned SL_BufferSize(Buf *b) { return !b ? 0 : b->step ? b->data->size / b->step : b->data->size; }
+
+EXPORT unsigned ahj(Buf *b) { return b->channels; }
+EXPORT unsigned ahk(Buf *b) { return b->bits; }
+EXPORT unsigned ahl(Buf *b) { return b->rate; }
+EXPORT unsigned ahm(Buf *b) { return b->width; }
+EXPORT unsigned ahn(Buf *b) { return b->step; }
+EXPORT unsigned aho(Buf *b) { return b->mask; }
+
+static unsigned frames(Buf *b) { return b->step ? b->data->size / b->step : 0; }
+
+static long long sample(Buf *b, unsigned frame, unsigned channel)
+{
+    unsigned char *p = b->data->bytes + frame * b->step + channel * (b->width / 8);
+    switch (b->width) {
+    case 8: return (signed char)p[0];
+    case 16: return (int16_t)(p[0] | p[1] << 8);
+    case 24: return (int32_t)((uint32_t)(p[0] | p[1] << 8 | p[2] << 16) << 8) >> 8;
+    case 32: return (int32_t)((uint32_t)p[0] | (uint32_t)p[1] << 8 | (uint32_t)p[2] << 16 | (uint32_t)p[3] << 24);
+    }
+    return 0;
+}
+
+/* Stores a sample, kept within the range of the sample width. */
+static void put(Buf *b, unsigned frame, unsigned channel, long long v)
+{
+    if (b->width < 8 || b->width > 32) return;
+    long long hi = (1LL << (b->width - 1)) - 1, lo = -hi - 1;
+    v = v > hi ? hi : v < lo ? lo : v;
+    unsigned char *p = b->data->bytes + frame * b->step + channel * (b->width / 8);
+    for (unsigned i = 0; i < b->width / 8; i++) p[i] = (unsigned char)(v >> (8 * i));
+}
+
+enum { FILL, ADD, SUB, MUL, DIV };
+
+static long long apply(int op, long long a, long long v)
+{
+    switch (op) {
+    case FILL: return v;
+    case ADD: return a + v;
+    case SUB: return a - v;
+    case MUL: return a * v;
+    default: return v ? a / v : a;  /* a division by zero leaves the sample */
+    }
+}
+
+static void by_value(Buf *b, int op, int v)
+{
+    SL_Unique(b, 1);
+    for (unsigned f = 0; f < frames(b); f++)
+        for (unsigned c = 0; c < b->channels; c++) put(b, f, c, apply(op, sample(b, f, c), v));
+}
+
+/* Sample by sample over the frames and channels that both buffers have. */
+static void by_buffer(Buf *b, int op, Buf *o)
+{
+    SL_Unique(b, 1);
+    unsigned n = frames(b) < frames(o) ? frames(b) : frames(o);
+    unsigned ch = b->channels < o->channels ? b->channels : o->channels;
+    for (unsigned f = 0; f < n; f++)
+        for (unsigned c = 0; c < ch; c++) put(b, f, c, apply(op, sample(b, f, c), sample(o, f, c)));
+}
+
+EXPORT void ahp(Buf *b, int v) { by_value(b, FILL, v); }
+EXPORT void ahq(Buf *b, int v) { by_value(b, ADD, v); }
+EXPORT void ahr(Buf *b, int v) { by_value(b, SUB, v); }
+EXPORT void ahs(Buf *b, int v) { by_value(b, MUL, v); }
+EXPORT void aht(Buf *b, int v) { by_value(b, DIV, v); }
+EXPORT void ahz(Buf *b, Buf *o) { by_buffer(b, ADD, o); }
+EXPORT void aia(Buf *b, Buf *o) { by_buffer(b, SUB, o); }
+EXPORT void aib(Buf *b, Buf *o) { by_buffer(b, MUL, o); }
+EXPORT void aic(Buf *b, Buf *o) { by_buffer(b, DIV, o); }
+
+/* Assign: the format, time stamp and (shared) data of the other buffer. */
+EXPORT void akg(Buf *b, Buf *o)
+{
+    if (b == o) return;
+    o->data->refs++;
+    data_release(b->data);
+    b->data = o->data;
+    b->channels = o->channels; b->bits = o->bits; b->width = o->width;
+    b->step = o->step; b->rate = o->rate; b->mask = o->mask;
+    b->stampAvailable = o->stampAvailable; b->begin = o->begin; b->end = o->end;
+}
+
+EXPORT unsigned char aiq(Buf *b) { return (unsigned char)b->stampAvailable; }
+EXPORT void air(Buf *b, unsigned char v) { b->stampAvailable = v; }
+EXPORT long long ais(Buf *b) { return b->begin; }
+EXPORT void ait(Buf *b, long long v) { b->begin = v; }
+EXPORT long long aiu(Buf *b) { return b->end; }
+EXPORT void aiv(Buf *b, long long v) { b->end = v; }
+
+/* ---------------------------------------------------------------- data flow */
+
+typedef void (*GenerateFn)(void *data, int sender, Buf *out, int *populated, int *finished);
+typedef void (*ProcessFn)(void *data, int sender, Buf *in, Buf *out, int *send);
+
+static void output_receive(int h, Buf *b);
+
+/* A buffer reaching an object: an output queues it, anything else processes it and sends it on. */
+static void deliver(int h, Buf *b)
+{
+    if (!obj(h)) return;
+    if (is_class(h, "AudioOut")) {
+        output_receive(h, b);
+        return;
+    }
+    Method *m = method(h, "OnProcessData");
+    Buf *out = buf_copy(b);
+    int send = 1;
+    if (m) ((ProcessFn)m->code)(m->data, h, b, out, &send);
+    if (send) deliver(obj(h)->target, out);
+    ReleaseGenericBuffer(out);
+}
+
+EXPORT void TALCommonGen_Start(int h) { set(h, "Started", 1); }
+EXPORT void TALCommonGen_Stop(int h) { set(h, "Started", 0); }
+
+/* One step of a started generator: a buffer of 10 ms in the generator's format for OnGenerate. */
+EXPORT void TALCommonGen_Pump(int h)
+{
+    Method *m = method(h, "OnGenerate");
+    if (!get(h, "Started", 0) || !m) return;
+    unsigned rate = (unsigned)rate_of(h);
+    Buf *b = buf_new((unsigned)channels_of(h), (unsigned)bits_of(h), rate, (unsigned)mask_of(h), rate / 100 ? rate / 100 : 1);
+    int populated = 0, finished = 0;
+    ((GenerateFn)m->code)(m->data, h, b, &populated, &finished);
+    if (populated) deliver(obj(h)->target, b);
+    if (finished) set(h, "Started", 0);
+    ReleaseGenericBuffer(b);
+}
+
+/* Sends a buffer from a filter's output. */
+EXPORT void awh(int h, Buf *b) { if (obj(h) && b) deliver(obj(h)->target, b); }
+
+/* ---------------------------------------------------------------- audio outputs */
+
+/* An output queues (a copy of) what reaches it while it is open and enabled. */
+static void output_receive(int h, Buf *b)
+{
+    Obj *o = obj(h);
+    if (!get(h, "Opened", 0) || !get(h, "Enabled", 1)) return;
+    o->queue = realloc(o->queue, sizeof(Buf *) * (o->queued + 1));
+    o->queue[o->queued++] = buf_copy(b);
+}
+
+static void output_flush(int h)
+{
+    Obj *o = obj(h);
+    if (!o) return;
+    for (int i = 0; i < o->queued; i++) ReleaseGenericBuffer(o->queue[i]);
+    o->queued = 0;
+}
+
+/* How many buffers an output holds. */
+EXPORT int VCL_QueuedBuffers(int h) { return obj(h) ? obj(h)->queued : 0; }

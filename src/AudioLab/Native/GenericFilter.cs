@@ -42,6 +42,7 @@ namespace SLGenericFilter
                 if (p != null)
                     Module1.DeleteProcessDataCallback(p, 1U);
             }
+            _m_Dispatcher = null;
         }
 
         /// <summary>

@@ -18,8 +18,8 @@ namespace Ixvotix.AudioLab.Native.ALGenericGen
 		}
 
 		/// <summary>
-		/// Releases the native dispatcher but leaves the pointer set, so code must not touch the
-		/// dispatcher after disposal.
+		/// Releases the native dispatcher and clears the pointer, so a later ClearReff or Dispose
+		/// does not free it again.
 		/// </summary>
 		private unsafe void InternalDelete()
 		{
@@ -28,6 +28,7 @@ namespace Ixvotix.AudioLab.Native.ALGenericGen
 				_CALLBACK_GenerateEvent_ *Temp = _m_Dispatcher;
 				Module1.DeleteGenerateCallback( Temp, 1u );
 			}
+			_m_Dispatcher = null;
 		}
 
 		/// <summary>
