@@ -391,6 +391,7 @@ typedef void (*GenerateFn)(void *data, int sender, Buf *out, int *populated, int
 typedef void (*ProcessFn)(void *data, int sender, Buf *in, Buf *out, int *send);
 
 static void output_receive(int h, Buf *b);
+static void output_flush_queue(int h);
 
 /* A buffer reaching an object: an output queues it, anything else processes it and sends it on. */
 static void deliver(int h, Buf *b)
@@ -428,6 +429,117 @@ EXPORT void TALCommonGen_Pump(int h)
 /* Sends a buffer from a filter's output. */
 EXPORT void awh(int h, Buf *b) { if (obj(h) && b) deliver(obj(h)->target, b); }
 
+/* ---------------------------------------------------------------- the description file */
+
+typedef struct Row { char kind[16]; char *field[6]; } Row;
+static Row *rows;
+static int nrows;
+static char loadedPath[4096];
+
+/* Reads the description: AUDIOLAB_DEVICES, else devices.txt beside this library; again when the
+   setting names another file. */
+static void load_rows(void)
+{
+    char path[4096];
+    const char *setting = getenv("AUDIOLAB_DEVICES");
+    Dl_info info;
+    if (setting && *setting)
+        snprintf(path, sizeof path, "%s", setting);
+    else if (dladdr((void *)load_rows, &info) && info.dli_fname) {
+        snprintf(path, sizeof path, "%s", info.dli_fname);
+        char *slash = strrchr(path, '/');
+        strcpy(slash ? slash + 1 : path, "devices.txt");
+    } else
+        path[0] = 0;
+    if (!strcmp(path, loadedPath)) return;
+    strcpy(loadedPath, path);
+    for (int i = 0; i < nrows; i++)
+        for (int j = 0; j < 6; j++) free(rows[i].field[j]);
+    nrows = 0;
+    FILE *f = fopen(path, "r");
+    if (!f) return;
+    char line[1024];
+    while (fgets(line, sizeof line, f)) {
+        line[strcspn(line, "\r\n")] = 0;
+        if (!*line || *line == '#') continue;
+        rows = realloc(rows, sizeof(Row) * (nrows + 1));
+        Row *r = &rows[nrows++];
+        char *rest = line, *kind = strsep(&rest, "|");
+        snprintf(r->kind, sizeof r->kind, "%s", kind);
+        for (int i = 0; i < 6; i++) r->field[i] = strdup(rest ? strsep(&rest, "|") : "");
+    }
+    fclose(f);
+}
+
+/* The n-th row of a kind, or NULL. */
+static Row *row(const char *kind, int n)
+{
+    load_rows();
+    for (int i = 0; i < nrows; i++)
+        if (!strcmp(rows[i].kind, kind) && n-- == 0) return &rows[i];
+    return NULL;
+}
+
+static int count(const char *kind) { int n = 0; while (row(kind, n)) n++; return n; }
+
+/* ---------------------------------------------------------------- events the engine raises */
+
+typedef void (*NotifyFn)(void *data, int sender);
+typedef void (*ErrorFn)(void *data, int sender, const char *text, int code, int *goOn);
+typedef void (*WarningFn)(void *data, int sender, const char *text, int code);
+
+static void notify(int h, const char *event)
+{
+    Method *m = method(h, event);
+    if (m) ((NotifyFn)m->code)(m->data, h);
+}
+
+/* An error: the handler's flag is false when it fires; set true, the engine goes on regardless. */
+static int error(int h, const char *event, const char *text, int code)
+{
+    Method *m = method(h, event);
+    int goOn = 0;
+    if (m) ((ErrorFn)m->code)(m->data, h, text, code, &goOn);
+    return goOn;
+}
+
+static void warning(int h, const char *event, const char *text, int code)
+{
+    Method *m = method(h, event);
+    if (m) ((WarningFn)m->code)(m->data, h, text, code);
+}
+
+/* ---------------------------------------------------------------- generic filters and splitters */
+
+/* A command travels along what follows the filter; each object on the way fires its event. */
+static void command(int h, const char *event)
+{
+    for (int t = obj(h) ? obj(h)->target : 0, hops = 0; obj(t) && hops < MAXH; t = obj(t)->target, hops++) {
+        if (!strcmp(event, "ClearQueue"))
+            output_flush_queue(t);
+        else
+            notify(t, event);
+    }
+}
+
+EXPORT void TALBasicGenericFilter_SendStartCommand(int h, int bits, int channels, double rate)
+{
+    for (int t = obj(h) ? obj(h)->target : 0, hops = 0; obj(t) && hops < MAXH; t = obj(t)->target, hops++) {
+        set(t, "Bits", bits);
+        set(t, "CountChannels", channels);
+        set(t, "SampleRate", (long long)(rate + 0.5));
+    }
+    command(h, "OnStart");
+}
+
+EXPORT void TALBasicGenericFilter_SendResumeCommand(int h) { command(h, "OnResume"); }
+EXPORT void TALBasicGenericFilter_SendStopCommand(int h) { command(h, "OnStop"); }
+EXPORT void TALBasicGenericFilter_SendEndStopCommand(int h) { command(h, "OnEndStop"); }
+EXPORT void TALBasicGenericFilter_ClearQueue(int h) { command(h, "ClearQueue"); }
+
+EXPORT int TALCommonSplitter_GetCountChannels(int h) { return (int)get(h, "SplitChannels", 2); }
+EXPORT void TALCommonSplitter_SetCountChannelsProp(int h, int v) { set(h, "SplitChannels", v); }
+
 /* ---------------------------------------------------------------- audio outputs */
 
 /* An output queues (a copy of) what reaches it while it is open and enabled. */
@@ -439,7 +551,7 @@ static void output_receive(int h, Buf *b)
     o->queue[o->queued++] = buf_copy(b);
 }
 
-static void output_flush(int h)
+static void output_flush_queue(int h)
 {
     Obj *o = obj(h);
     if (!o) return;
@@ -449,3 +561,51 @@ static void output_flush(int h)
 
 /* How many buffers an output holds. */
 EXPORT int VCL_QueuedBuffers(int h) { return obj(h) ? obj(h)->queued : 0; }
+
+EXPORT void TALAudioOutDevice_GetDeviceList(int h, int strings)
+{
+    (void)h;
+    list_clear(strings);
+    for (Row *r; (r = row("output", VCL_StringListCount(strings))); ) list_add(strings, r->field[0]);
+}
+
+EXPORT unsigned TALAudioOutDevice_GetDeviceID(int h) { return (unsigned)get(h, "DeviceID", 0); }
+
+/* The selection dialog confirms when there is a device to choose. */
+EXPORT unsigned char TALAudioOutDevice_ShowDeviceSelctDialog(int h) { (void)h; return count("output") > 0; }
+
+EXPORT void TALAudioOut_Flush(int h) { output_flush_queue(h); }
+EXPORT void TALDSAudioOut_Flush(int h) { output_flush_queue(h); }
+
+/* Opening with no output device is an error; the handler may let it open regardless. */
+EXPORT void TALDSAudioOut_Open(int h)
+{
+    if (!obj(h) || get(h, "Opened", 0)) return;
+    if (count("output") == 0 && !error(h, "OnError", "No audio output device", 1)) return;
+    set(h, "Opened", 1);
+}
+
+EXPORT void TALDSAudioOut_Close(int h) { set(h, "Opened", 0); output_flush_queue(h); }
+EXPORT void TALDSAudioOut_SetOpened(int h, unsigned char v) { if (v) TALDSAudioOut_Open(h); else TALDSAudioOut_Close(h); }
+EXPORT unsigned char TALDSAudioOut_GetVC_Opened(int h) { return (unsigned char)get(h, "Opened", 0); }
+EXPORT void TALDSAudioOut_Enable(int h) { set(h, "Enabled", 1); }
+EXPORT void TALDSAudioOut_Disable(int h) { set(h, "Enabled", 0); }
+
+/* A value out of range is a warning, and the nearest value in range is taken. */
+static void ranged(int h, const char *name, int v, int lo, int hi)
+{
+    if (v < lo || v > hi) {
+        char text[80];
+        snprintf(text, sizeof text, "%s %d out of range %d..%d", name, v, lo, hi);
+        warning(h, "OnWarning", text, 2);
+        v = v < lo ? lo : hi;
+    }
+    set(h, name, v);
+}
+
+EXPORT int TALDSAudioOut_GetVolume(int h) { return (int)get(h, "Volume", 100); }
+EXPORT void TALDSAudioOut_SetVolume(int h, int v) { ranged(h, "Volume", v, 0, 100); }
+EXPORT int TALDSAudioOut_GetBalance(int h) { return (int)get(h, "Balance", 0); }
+EXPORT void TALDSAudioOut_SetBalance(int h, int v) { ranged(h, "Balance", v, -100, 100); }
+EXPORT int TALDSAudioOut_GetVC_AudioTargets(int h) { return (int)get(h, "AudioTargets", 0); }
+EXPORT void TALDSAudioOut_SetAudioTargets(int h, int v) { set(h, "AudioTargets", v); }

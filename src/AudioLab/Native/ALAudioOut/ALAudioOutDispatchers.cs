@@ -22,8 +22,7 @@ namespace Ixvotix.AudioLab.Native.ALAudioOut
 		}
 
 		/// <summary>
-		/// Frees the dispatcher but does not null it, so calling ClearReff after Dispose would
-		/// delete it a second time.
+		/// Frees the dispatcher and nulls it, so a ClearReff after Dispose deletes nothing twice.
 		/// </summary>
 		private unsafe void InternalDelete()
 		{
@@ -32,6 +31,7 @@ namespace Ixvotix.AudioLab.Native.ALAudioOut
 				_CALLBACK_ErrorEvent_ *Temp = _m_Dispatcher;
 				Module1.DeleteErrorCallback( Temp, 1u );
 			}
+			_m_Dispatcher = null;
 		}
 
 		/// <summary>
@@ -87,6 +87,7 @@ namespace Ixvotix.AudioLab.Native.ALAudioOut
 				_CALLBACK_WarningEvent_ *Temp = _m_Dispatcher;
 				Module1.DeleteWarningCallback( Temp, 1u );
 			}
+			_m_Dispatcher = null;
 		}
 
 		/// <summary>

@@ -20,7 +20,7 @@ namespace Ixvotix.AudioLab.Native.ALBasicGenericFilter
 		}
 
 		/// <summary>
-		/// Leaves the pointer set after deleting it, so Dispose must not be followed by ClearReff.
+		/// Clears the pointer after deleting it, so a ClearReff after Dispose frees nothing twice.
 		/// </summary>
 		private unsafe void InternalDelete()
 		{
@@ -29,6 +29,7 @@ namespace Ixvotix.AudioLab.Native.ALBasicGenericFilter
 				_CALLBACK_EventHandler_ *Temp = _m_Dispatcher;
 				Module1.DeleteEventHandlerCallback( Temp, 1u );
 			}
+			_m_Dispatcher = null;
 		}
 
 		/// <summary>
