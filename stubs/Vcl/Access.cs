@@ -46,6 +46,10 @@ namespace Vcl.Native
 		[DllImport(Lib, EntryPoint = "VCL_QueuedBuffers")]
 		public static extern int VCL_QueuedBuffers(int output);
 
+		/// <summary>How many times the engine's exception handler was installed.</summary>
+		[DllImport(Lib, EntryPoint = "VCL_ExceptionHandlers")]
+		public static extern int VCL_ExceptionHandlers();
+
 		[DllImport(Lib, EntryPoint = "VCL_CreateObject")]
 		static extern int CreateObject(string nativeClassName);
 

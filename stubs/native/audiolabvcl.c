@@ -609,3 +609,12 @@ EXPORT int TALDSAudioOut_GetBalance(int h) { return (int)get(h, "Balance", 0); }
 EXPORT void TALDSAudioOut_SetBalance(int h, int v) { ranged(h, "Balance", v, -100, 100); }
 EXPORT int TALDSAudioOut_GetVC_AudioTargets(int h) { return (int)get(h, "AudioTargets", 0); }
 EXPORT void TALDSAudioOut_SetAudioTargets(int h, int v) { set(h, "AudioTargets", v); }
+
+/* ---------------------------------------------------------------- design time */
+
+static int exceptionHandlers;
+
+/* Installs the engine's exception handler; the stand-in counts the installs. */
+EXPORT void TALExceptionCheck_AddHandler(void) { exceptionHandlers++; }
+
+EXPORT int VCL_ExceptionHandlers(void) { return exceptionHandlers; }
