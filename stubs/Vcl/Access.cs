@@ -50,6 +50,10 @@ namespace Vcl.Native
 		[DllImport(Lib, EntryPoint = "VCL_ExceptionHandlers")]
 		public static extern int VCL_ExceptionHandlers();
 
+		/// <summary>How many ANSI strings the engine handed out and nobody destroyed yet.</summary>
+		[DllImport(Lib, EntryPoint = "VCL_LiveAnsiStrings")]
+		public static extern int VCL_LiveAnsiStrings();
+
 		[DllImport(Lib, EntryPoint = "VCL_CreateObject")]
 		static extern int CreateObject(string nativeClassName);
 
@@ -60,6 +64,7 @@ namespace Vcl.Native
 		[DllImport(Lib)] internal static extern void VCL_DestroyStringList(int list);
 		[DllImport(Lib)] internal static extern int VCL_StringListCount(int list);
 		[DllImport(Lib)] internal static extern IntPtr VCL_StringListItem(int list, int index);
+		[DllImport(Lib)] internal static extern int VCL_StringListObject(int list, int index);
 		[DllImport(Lib)] internal static extern unsafe void* SL_BufferData(void* buffer);
 		[DllImport(Lib)] internal static extern unsafe uint SL_BufferByteSize(void* buffer);
 		[DllImport(Lib)] internal static extern unsafe uint SL_BufferSize(void* buffer);
@@ -80,6 +85,9 @@ namespace Vcl
 		public int Count { get { return Native.Access.VCL_StringListCount(FHandle); } }
 
 		public string this[int index] { get { return Marshal.PtrToStringAnsi(Native.Access.VCL_StringListItem(FHandle, index)); } }
+
+		/// <summary>The handle of the native object an item stands for, 0 for none.</summary>
+		public int GetObject(int index) { return Native.Access.VCL_StringListObject(FHandle, index); }
 
 		public void Dispose()
 		{

@@ -139,7 +139,7 @@ EXPORT int VCL_LiveAnsiStrings(void) { return livestrs; }
 /* A string getter with nothing to say gives the zero handle. */
 static int ansi(const char *text) { return text && *text ? VCL_CreateAnsiString(text) : 0; }
 
-typedef struct List { char **items; int count; } List;
+typedef struct List { char **items; int *objects; int count; } List;
 static List *lists[MAXH];
 static int nlists;
 
@@ -158,15 +158,20 @@ static void list_clear(int h)
     if (!l) return;
     for (int i = 0; i < l->count; i++) free(l->items[i]);
     free(l->items);
+    free(l->objects);
     l->items = NULL;
+    l->objects = NULL;
     l->count = 0;
 }
 
-static void list_add(int h, const char *text)
+/* Adds a string and the object it stands for (0 for none). */
+static void list_add(int h, const char *text, int object)
 {
     List *l = list(h);
     if (!l) return;
     l->items = realloc(l->items, sizeof(char *) * (l->count + 1));
+    l->objects = realloc(l->objects, sizeof(int) * (l->count + 1));
+    l->objects[l->count] = object;
     l->items[l->count++] = strdup(text);
 }
 
@@ -179,6 +184,8 @@ EXPORT void VCL_DestroyStringList(int h)
 EXPORT int VCL_StringListCount(int h) { return list(h) ? list(h)->count : 0; }
 
 EXPORT const char *VCL_StringListItem(int h, int i) { return list(h) && i >= 0 && i < list(h)->count ? list(h)->items[i] : NULL; }
+
+EXPORT int VCL_StringListObject(int h, int i) { return list(h) && i >= 0 && i < list(h)->count ? list(h)->objects[i] : 0; }
 
 static char *modules[64];
 static int nmodules;
@@ -431,7 +438,7 @@ EXPORT void awh(int h, Buf *b) { if (obj(h) && b) deliver(obj(h)->target, b); }
 
 /* ---------------------------------------------------------------- the description file */
 
-typedef struct Row { char kind[16]; char *field[6]; } Row;
+typedef struct Row { char kind[16]; char *field[6]; int item; } Row;
 static Row *rows;
 static int nrows;
 static char loadedPath[4096];
@@ -464,6 +471,7 @@ static void load_rows(void)
         if (!*line || *line == '#') continue;
         rows = realloc(rows, sizeof(Row) * (nrows + 1));
         Row *r = &rows[nrows++];
+        r->item = 0;
         char *rest = line, *kind = strsep(&rest, "|");
         snprintf(r->kind, sizeof r->kind, "%s", kind);
         for (int i = 0; i < 6; i++) r->field[i] = strdup(rest ? strsep(&rest, "|") : "");
@@ -566,7 +574,7 @@ EXPORT void TALAudioOutDevice_GetDeviceList(int h, int strings)
 {
     (void)h;
     list_clear(strings);
-    for (Row *r; (r = row("output", VCL_StringListCount(strings))); ) list_add(strings, r->field[0]);
+    for (Row *r; (r = row("output", VCL_StringListCount(strings))); ) list_add(strings, r->field[0], 0);
 }
 
 EXPORT unsigned TALAudioOutDevice_GetDeviceID(int h) { return (unsigned)get(h, "DeviceID", 0); }
@@ -618,3 +626,135 @@ static int exceptionHandlers;
 EXPORT void TALExceptionCheck_AddHandler(void) { exceptionHandlers++; }
 
 EXPORT int VCL_ExceptionHandlers(void) { return exceptionHandlers; }
+
+/* ---------------------------------------------------------------- rows as objects */
+
+/* The object that stands for a description row, made once per loaded row. */
+static int row_object(Row *r, const char *cls)
+{
+    if (!r) return 0;
+    if (!obj(r->item)) r->item = obj_new(cls, (int)(r - rows));
+    return r->item;
+}
+
+/* The row an object stands for, when it is one of the given kind. */
+static Row *row_of(int h, const char *kind)
+{
+    Obj *o = obj(h);
+    load_rows();
+    return o && o->row >= 0 && o->row < nrows && !strcmp(rows[o->row].kind, kind) ? &rows[o->row] : NULL;
+}
+
+static const char *field(Row *r, int i) { return r ? r->field[i] : ""; }
+
+/* ---------------------------------------------------------------- DirectShow devices */
+
+static const char *device_kind(int h) { return is_class(h, "Output") ? "output" : "capture"; }
+
+/* Selected: -1 the default device, n the n-th device of the object's kind. */
+static Row *selected(int h)
+{
+    long long n = get(h, "Selected", -1);
+    return row(device_kind(h), n < 0 ? 0 : (int)n);
+}
+
+EXPORT unsigned char TDSDevice_GetDeviceList(int h, int strings, unsigned char info)
+{
+    const char *kind = device_kind(h);
+    const char *item = strcmp(kind, "output") ? "TDSAudioCaptureDeviceItem" : "TDSAudioOutputDeviceItem";
+    char text[1024];
+    list_clear(strings);
+    for (Row *r; (r = row(kind, VCL_StringListCount(strings))); ) {
+        if (info == 2) snprintf(text, sizeof text, "%s [%s]", r->field[0], r->field[1]);
+        else snprintf(text, sizeof text, "%s", r->field[info == 1]);
+        list_add(strings, text, row_object(r, item));
+    }
+    return VCL_StringListCount(strings) > 0;
+}
+
+/* The engine's default is the display name. */
+EXPORT unsigned char TDSDevice_GetDeviceListDefault(int h, int strings) { return TDSDevice_GetDeviceList(h, strings, 0); }
+
+EXPORT unsigned char TDSDevice_IsSelectedDefault(int h) { return get(h, "Selected", -1) < 0 && selected(h); }
+EXPORT unsigned char TDSDevice_IsSelectedNone(int h) { return selected(h) == NULL; }
+
+/* The dialog confirms when there is a device to choose, and chooses the first one. */
+EXPORT unsigned char TDSDevice_ShowDeviceSelctDialog(int h)
+{
+    if (!row(device_kind(h), 0)) return 0;
+    set(h, "Selected", 0);
+    return 1;
+}
+
+/* The opened device is the selected one, the default resolving to the first. */
+EXPORT int TDSDevice_GetVC_OpenedDeviceName(int h) { Row *r = selected(h); return ansi(r ? r->field[0] : NULL); }
+EXPORT int TDSDevice_GetVC_OpenedDriverName(int h) { Row *r = selected(h); return ansi(r ? r->field[1] : NULL); }
+
+/* The driver chosen for the object: none while it takes the default. */
+EXPORT int TDSDevice_GetVC_DriverName(int h) { return get(h, "Selected", -1) < 0 ? 0 : TDSDevice_GetVC_OpenedDriverName(h); }
+
+EXPORT int TDSDeviceItem_GetVC_DriverName(int h)
+{
+    Row *r = row_of(h, "capture");
+    return ansi(field(r ? r : row_of(h, "output"), 1));
+}
+
+EXPORT int TDSCrossbarDialogs_GetDialogCount(int h) { (void)h; return count("crossbar"); }
+EXPORT int TDSCrossbarDialogs_GetDialog(int h, int i) { (void)h; return row_object(row("crossbar", i), "TDSCrossbarDialog"); }
+EXPORT void TDSCrossbarDialog_Show(int h) { if (row_of(h, "crossbar")) set(h, "Shown", get(h, "Shown", 0) + 1); }
+
+EXPORT unsigned char _TVLDSCaptureSource_GetEnabledProp(int h) { return (unsigned char)get(h, "Enabled", 1); }
+EXPORT void _TVLDSCaptureSource_SetEnabledProp(int h, unsigned char v) { set(h, "Enabled", v); }
+
+/* ---------------------------------------------------------------- compression */
+
+/* Compressors, all of them or the audio ones (fourth field 1), as items of the given class. */
+static unsigned char compressors(int strings, int all, const char *cls)
+{
+    list_clear(strings);
+    for (int i = 0; row("compressor", i); i++) {
+        Row *r = row("compressor", i);
+        if (all || !strcmp(r->field[3], "1")) list_add(strings, r->field[0], row_object(r, cls));
+    }
+    return VCL_StringListCount(strings) > 0;
+}
+
+EXPORT unsigned char TDSCompressionItems_GetAvailableCompressions(int h, int strings, unsigned char all) { (void)h; return compressors(strings, all, "TDSCompressionItem"); }
+EXPORT unsigned char TDSCompressionItem_GetCompressorList(int h, int strings) { (void)h; return compressors(strings, 1, "TDSCompressionItem"); }
+EXPORT unsigned char TALDSAudioCompression_GetCompressorList(int h, int strings) { (void)h; return compressors(strings, 0, "TALDSAudioCompressionItem"); }
+
+EXPORT int TDSCompressionItem_GetVC_DeviceName(int h) { return ansi(field(row_of(h, "compressor"), 0)); }
+EXPORT int TALAudioCompressionItem_GetNameStr(int h) { return TDSCompressionItem_GetVC_DeviceName(h); }
+EXPORT unsigned char TDSCompressionItem_GetHasDialog(int h) { return !strcmp(field(row_of(h, "compressor"), 2), "1"); }
+
+/* A dialog shows, and confirms, only where the compressor has one. */
+EXPORT unsigned char TDSCompressionItem_ShowDialog(int h) { return TDSCompressionItem_GetHasDialog(h); }
+EXPORT unsigned char TALAudioCompressionItem_ShowDialog(int h) { return TDSCompressionItem_GetHasDialog(h); }
+
+/* The four characters of the FourCC, the first in the lowest byte. */
+EXPORT unsigned TDSCompressionItem_GetFourCCProp(int h)
+{
+    const char *c = field(row_of(h, "compressor"), 1);
+    unsigned v = 0;
+    for (int i = 0; i < 4 && c[i]; i++) v |= (unsigned)(unsigned char)c[i] << (8 * i);
+    return v;
+}
+
+static void params_set(int h, const void *data, int size)
+{
+    Obj *o = obj(h);
+    if (!o || size < 0) return;
+    free(o->params);
+    o->params = calloc(1, size + 1);
+    o->paramSize = size;
+    if (data) memcpy(o->params, data, size);
+}
+
+EXPORT void TDSCompressionItemParams_Allocate(int h, int size) { params_set(h, NULL, size); }
+EXPORT void TDSCompressionItemParams_IntSetData(int h, const unsigned char *data, unsigned size) { params_set(h, data, (int)size); }
+EXPORT int TDSCompressionItemParams_IntGetSize(int h) { return obj(h) ? obj(h)->paramSize : 0; }
+EXPORT void TDSCompressionItemParams_IntGetData(int h, unsigned char *data) { if (obj(h) && obj(h)->paramSize) memcpy(data, obj(h)->params, obj(h)->paramSize); }
+EXPORT void TDSCompressionItemParams_Clear(int h) { params_set(h, NULL, 0); }
+
+EXPORT int TALCompressionFormat_GetFromatSize(int h) { return TDSCompressionItemParams_IntGetSize(h); }
+EXPORT void TALCompressionFormat_SetCompressionData(int h, const void *data, int size) { params_set(h, data, size); }
