@@ -61,6 +61,116 @@ namespace Ixvotix.AudioLab.Tests
 		}
 	}
 
+	unsafe class GraphError : Native.DSGraphProperty._ErrorEventBase_
+	{
+		readonly List<string> log;
+		public GraphError(int handle, List<string> log) : base(null)
+		{
+			this.log = log;
+			_m_Dispatcher = (Native.DSGraphProperty._CALLBACK_ErrorEvent_*)Module1.@new(4);
+			Module1.AllocDsGraphErrorHandle((NativeCopyHandle*)_m_Dispatcher, this);
+			Access.VCL_SetMethodProperty(handle, "OnError", Native.DSGraphProperty._CALLBACK_ErrorEvent_.Entry, (nint)_m_Dispatcher);
+		}
+		public override void Delegate(int P1, string P2, int P3, ref bool P4) { log.Add("error " + P2); }
+	}
+
+	unsafe class GraphWarning : Native.DSGraphProperty._WarningEventBase_
+	{
+		readonly List<string> log;
+		public GraphWarning(int handle, List<string> log) : base(null)
+		{
+			this.log = log;
+			_m_Dispatcher = (Native.DSGraphProperty._CALLBACK_WarningEvent_*)Module1.@new(4);
+			Module1.AllocDsGraphWarningHandle((NativeCopyRecord*)_m_Dispatcher, this);
+			Access.VCL_SetMethodProperty(handle, "OnWarning", Native.DSGraphProperty._CALLBACK_WarningEvent_.Entry, (nint)_m_Dispatcher);
+		}
+		public override void Delegate(int P1, string P2, int P3) { log.Add("warning " + P2); }
+	}
+
+	unsafe class GraphEvent : Native.DSGraphProperty._EventHandlerBase_
+	{
+		readonly List<string> log;
+		public GraphEvent(int handle, string eventName, List<string> log) : base(null)
+		{
+			this.log = log;
+			_m_Dispatcher = (Native.DSGraphProperty._CALLBACK_EventHandler_*)Module1.@new(4);
+			Module1.AllocDsGraphEventHandlerHandle((NativeCopyBuffer*)_m_Dispatcher, this);
+			Access.VCL_SetMethodProperty(handle, eventName, Native.DSGraphProperty._CALLBACK_EventHandler_.Entry, (nint)_m_Dispatcher);
+		}
+		public override void Delegate(int P1) { log.Add("event " + P1); }
+	}
+
+	unsafe class PlayerStatus : Native.MLASFPlayer._WMFStatusEventBase_
+	{
+		public readonly List<WMFStatus> Seen = new List<WMFStatus>();
+		public PlayerStatus(int handle) : base(null)
+		{
+			_m_Dispatcher = (Native.MLASFPlayer._CALLBACK_WMFStatusEvent_*)Module1.@new(4);
+			Module1.AllocWmfStatusHandle((NativeCopyProfile*)_m_Dispatcher, this);
+			Access.VCL_SetMethodProperty(handle, "OnStatus", Native.MLASFPlayer._CALLBACK_WMFStatusEvent_.Entry, (nint)_m_Dispatcher);
+		}
+		public override void Delegate(int P1, WMFStatus P2) { Seen.Add(P2); }
+	}
+
+	unsafe class ProfileLoad : Native.MLASFProfile._ASFProfileLoadEventBase_
+	{
+		public int Profile;
+		public bool Load = true;
+		public readonly List<string> Seen = new List<string>();
+		public ProfileLoad(int handle) : base(null)
+		{
+			_m_Dispatcher = (Native.MLASFProfile._CALLBACK_ASFProfileLoadEvent_*)Module1.@new(4);
+			Module1.AllocProfileLoadHandle((NativeCopyCounter*)_m_Dispatcher, this);
+			Access.VCL_SetMethodProperty(handle, "OnProfileLoad", Native.MLASFProfile._CALLBACK_ASFProfileLoadEvent_.Entry, (nint)_m_Dispatcher);
+		}
+		public override void Delegate(ref int P1, ref bool P2)
+		{
+			Seen.Add(P1 + " " + P2);
+			P1 = Profile;
+			P2 = Load;
+		}
+	}
+
+	unsafe class WmfStatus : Native.MLWMFBaseComponent._WMFStatusEventBase_
+	{
+		readonly List<string> log;
+		public WmfStatus(int handle, List<string> log) : base(null)
+		{
+			this.log = log;
+			_m_Dispatcher = (Native.MLWMFBaseComponent._CALLBACK_WMFStatusEvent_*)Module1.@new(4);
+			Module1.AllocMlWmfStatusHandle((NativeCopyCursor*)_m_Dispatcher, this);
+			Access.VCL_SetMethodProperty(handle, "OnStatus", Native.MLWMFBaseComponent._CALLBACK_WMFStatusEvent_.Entry, (nint)_m_Dispatcher);
+		}
+		public override void Delegate(int P1, WMFStatus P2) { log.Add(P1 + " " + P2); }
+	}
+
+	unsafe class WmfError : Native.MLWMFBaseComponent._ErrorEventBase_
+	{
+		readonly List<string> log;
+		public bool GoOn;
+		public WmfError(int handle, List<string> log) : base(null)
+		{
+			this.log = log;
+			_m_Dispatcher = (Native.MLWMFBaseComponent._CALLBACK_ErrorEvent_*)Module1.@new(4);
+			Module1.AllocMlWmfErrorHandle((NativeCopyStream*)_m_Dispatcher, this);
+			Access.VCL_SetMethodProperty(handle, "OnError", Native.MLWMFBaseComponent._CALLBACK_ErrorEvent_.Entry, (nint)_m_Dispatcher);
+		}
+		public override void Delegate(int P1, string P2, int P3, ref bool P4) { log.Add(P1 + " error " + P2); P4 = GoOn; }
+	}
+
+	unsafe class WmfWarning : Native.MLWMFBaseComponent._WarningEventBase_
+	{
+		readonly List<string> log;
+		public WmfWarning(int handle, List<string> log) : base(null)
+		{
+			this.log = log;
+			_m_Dispatcher = (Native.MLWMFBaseComponent._CALLBACK_WarningEvent_*)Module1.@new(4);
+			Module1.AllocMlWmfWarningHandle((NativeCopyToken*)_m_Dispatcher, this);
+			Access.VCL_SetMethodProperty(handle, "OnWarning", Native.MLWMFBaseComponent._CALLBACK_WarningEvent_.Entry, (nint)_m_Dispatcher);
+		}
+		public override void Delegate(int P1, string P2, int P3) { log.Add(P1 + " warning " + P2); }
+	}
+
 	/// <summary>Points the stand-in at a description file of the test's own while it lives.</summary>
 	sealed class Description : IDisposable
 	{

@@ -13,6 +13,7 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <unistd.h>
 
 #define EXPORT __attribute__((visibility("default")))
 #define MAXH 65536
@@ -33,6 +34,7 @@ typedef struct Obj {
     unsigned char *params;  /* a compression item's parameter block */
     int paramSize;
     int row;                /* the description row an object stands for, -1 for none */
+    char *iface;            /* the interfaces an object hands out, made on first use */
 } Obj;
 
 static Obj *objs[MAXH];
@@ -438,7 +440,7 @@ EXPORT void awh(int h, Buf *b) { if (obj(h) && b) deliver(obj(h)->target, b); }
 
 /* ---------------------------------------------------------------- the description file */
 
-typedef struct Row { char kind[16]; char *field[6]; int item; } Row;
+typedef struct Row { char kind[16]; char *field[6]; char itemClass[4][40]; int item[4]; } Row;
 static Row *rows;
 static int nrows;
 static char loadedPath[4096];
@@ -471,7 +473,7 @@ static void load_rows(void)
         if (!*line || *line == '#') continue;
         rows = realloc(rows, sizeof(Row) * (nrows + 1));
         Row *r = &rows[nrows++];
-        r->item = 0;
+        memset(r->item, 0, sizeof r->item);
         char *rest = line, *kind = strsep(&rest, "|");
         snprintf(r->kind, sizeof r->kind, "%s", kind);
         for (int i = 0; i < 6; i++) r->field[i] = strdup(rest ? strsep(&rest, "|") : "");
@@ -629,12 +631,17 @@ EXPORT int VCL_ExceptionHandlers(void) { return exceptionHandlers; }
 
 /* ---------------------------------------------------------------- rows as objects */
 
-/* The object that stands for a description row, made once per loaded row. */
+/* The object of a class that stands for a description row, made once per loaded row. */
 static int row_object(Row *r, const char *cls)
 {
     if (!r) return 0;
-    if (!obj(r->item)) r->item = obj_new(cls, (int)(r - rows));
-    return r->item;
+    int i = 0;
+    while (i < 3 && r->item[i] && strcmp(r->itemClass[i], cls)) i++;
+    if (!obj(r->item[i]) || strcmp(r->itemClass[i], cls)) {
+        snprintf(r->itemClass[i], sizeof r->itemClass[i], "%s", cls);
+        r->item[i] = obj_new(cls, (int)(r - rows));
+    }
+    return r->item[i];
 }
 
 /* The row an object stands for, when it is one of the given kind. */
@@ -758,3 +765,305 @@ EXPORT void TDSCompressionItemParams_Clear(int h) { params_set(h, NULL, 0); }
 
 EXPORT int TALCompressionFormat_GetFromatSize(int h) { return TDSCompressionItemParams_IntGetSize(h); }
 EXPORT void TALCompressionFormat_SetCompressionData(int h, const void *data, int size) { params_set(h, data, size); }
+
+/* ---------------------------------------------------------------- DirectShow graphs */
+
+/* The k-th interface of an object: a real address, the same on every call. */
+static void *iface(int h, int k)
+{
+    Obj *o = obj(h);
+    if (!o) return NULL;
+    if (!o->iface) o->iface = calloc(4, 16);
+    return o->iface + 16 * k;
+}
+
+/* The n-th pin of a filter row going in dir ("in", "out", or NULL for either): its name, media
+   type count, place among all its pins and among those of its direction. */
+typedef struct Pin { char dir[4]; char name[256]; int types, index, dirIndex; } Pin;
+
+static int pin_spec(Row *r, const char *dir, int n, Pin *pin)
+{
+    if (!r) return 0;
+    char spec[1024], *rest = spec, *item;
+    int in = 0, out = 0;
+    snprintf(spec, sizeof spec, "%s", r->field[1]);
+    for (int i = 0; (item = strsep(&rest, ",")) && *item; i++) {
+        char *d = strsep(&item, ":"), *name = strsep(&item, ":");
+        int outgoing = !strcmp(d, "out");
+        if ((!dir || !strcmp(dir, d)) && n-- == 0) {
+            snprintf(pin->dir, sizeof pin->dir, "%s", outgoing ? "out" : "in");
+            snprintf(pin->name, sizeof pin->name, "%s", name ? name : "");
+            pin->types = item ? atoi(item) : 0;
+            pin->index = i;
+            pin->dirIndex = outgoing ? out : in;
+            return 1;
+        }
+        outgoing ? out++ : in++;
+    }
+    return 0;
+}
+
+static int pin_count(int filter, const char *dir) { Pin p; int n = 0; while (pin_spec(row_of(filter, "filter"), dir, n, &p)) n++; return n; }
+
+/* The pin object of a filter, made once per pin; it knows its filter and its place. */
+static int pin_object(int filter, const char *dir, int n)
+{
+    Pin p;
+    char name[32];
+    if (!pin_spec(row_of(filter, "filter"), dir, n, &p)) return 0;
+    snprintf(name, sizeof name, "Pin%d", p.index);
+    int h = (int)get(filter, name, 0);
+    if (!obj(h)) {
+        h = obj_new("TDSPin", obj(filter)->row);
+        set(h, "Filter", filter);
+        set(h, "PinIndex", p.index);
+        set(filter, name, h);
+    }
+    return h;
+}
+
+static int pin_of(int h, Pin *p) { return is_class(h, "TDSPin") && pin_spec(row_of(h, "filter"), NULL, (int)get(h, "PinIndex", 0), p); }
+
+/* A pin is connected when the host connected it to another pin, or another pin to it. */
+static int connected(int h)
+{
+    if (obj(obj(h)->target)) return 1;
+    for (int i = 1; i <= nobjs; i++)
+        if (objs[i] && objs[i]->target == h && is_class(i, "TDSPin")) return 1;
+    return 0;
+}
+
+static int pin_path(int h, char *path, size_t size)
+{
+    Pin p;
+    if (!pin_of(h, &p)) return 0;
+    snprintf(path, size, "%s.%s", field(row_of(h, "filter"), 0), p.name);
+    return 1;
+}
+
+EXPORT int _TDSPin_GetName(int h) { Pin p; return pin_of(h, &p) ? ansi(p.name) : 0; }
+EXPORT int _TDSPin_GetTypeCount(int h) { Pin p; return pin_of(h, &p) ? p.types : 0; }
+EXPORT unsigned char _TDSPin_GetIsConnected(int h) { Pin p; return pin_of(h, &p) && connected(h); }
+
+EXPORT int _TDSPin_GetID(int h)
+{
+    Pin p;
+    char id[16];
+    if (!pin_of(h, &p)) return 0;
+    snprintf(id, sizeof id, "%s%d", strcmp(p.dir, "out") ? "In" : "Out", p.dirIndex);
+    return ansi(id);
+}
+
+EXPORT int _TDSPin_GetPathName(int h) { char path[600]; return pin_path(h, path, sizeof path) ? ansi(path) : 0; }
+
+EXPORT int _TDSFilter_GetName(int h) { return ansi(field(row_of(h, "filter"), 0)); }
+EXPORT int _TDSFilter_GetPinCount(int h) { return pin_count(h, NULL); }
+EXPORT int _TDSFilter_GetPin(int h, int i) { return pin_object(h, NULL, i); }
+EXPORT int _TDSFilter_GetInputPinCount(int h) { return pin_count(h, "in"); }
+EXPORT int _TDSFilter_GetInputPin(int h, int i) { return pin_object(h, "in", i); }
+EXPORT int _TDSFilter_GetOutputPinCount(int h) { return pin_count(h, "out"); }
+EXPORT int _TDSFilter_GetOutputPin(int h, int i) { return pin_object(h, "out", i); }
+EXPORT void *_TDSFilter_GetVC_BaseFilter(int h) { return row_of(h, "filter") ? iface(h, 0) : NULL; }
+
+/* A graph filter is a filter of its own: it always has a base filter, and a dialog where its
+   description row says so. */
+EXPORT unsigned char _TDSGraphFilter_ShowDialog(int h) { return !strcmp(field(row_of(h, "filter"), 2), "1"); }
+EXPORT void *_TDSGraphFilter_GetVC_BaseFilter(int h) { return iface(h, 0); }
+EXPORT unsigned char _TDSFilterItem_ShowDialog(int h) { return _TDSGraphFilter_ShowDialog(h); }
+
+/* The graph's filters as a collection object, one per graph. */
+EXPORT int _TDSGraph_GetVC_Filters(int h)
+{
+    if (!obj(h)) return 0;
+    if (!obj((int)get(h, "Filters", 0))) set(h, "Filters", obj_new("TDSFilters", -1));
+    return (int)get(h, "Filters", 0);
+}
+
+EXPORT unsigned _TDSFilters_GetCount(int h) { (void)h; return (unsigned)count("filter"); }
+EXPORT int _TDSFilters_GetFilter(int h, unsigned i) { (void)h; return row_object(row("filter", (int)i), "TDSFilter"); }
+
+/* The graph's filters by name, each with the graph filter object that stands for it. */
+EXPORT unsigned char _TDSGraph_GetFilterList(int h, int strings)
+{
+    list_clear(strings);
+    for (Row *r; (r = row("filter", VCL_StringListCount(strings))); ) list_add(strings, r->field[0], row_object(r, "TDSGraphFilter"));
+    if (!VCL_StringListCount(strings)) warning(h, "OnWarning", "The graph has no filters", 5);
+    return VCL_StringListCount(strings) > 0;
+}
+
+/* A graph is built once it has filters; its interfaces exist from then on. */
+static void *graph_iface(int h, int k) { return count("filter") ? iface(h, k) : NULL; }
+EXPORT void *_TDSGraph_GetVC_Graph(int h) { return graph_iface(h, 0); }
+EXPORT void *_TDSGraph_GetVC_GraphBuilder(int h) { return graph_iface(h, 1); }
+EXPORT void *_TDSGraph_GetVC_MediaControl(int h) { return graph_iface(h, 2); }
+EXPORT void *_TDSGraph_GetVC_MediaEvent(int h) { return graph_iface(h, 3); }
+
+/* Writes the graph: its filters with their pins, then the connections between the pins. */
+EXPORT unsigned char _TDSGraph_SaveToFile(int h, const char *path)
+{
+    FILE *f = path && *path ? fopen(path, "w") : NULL;
+    if (!f) {
+        error(h, "OnError", "The graph cannot be written to that file", 6);
+        return 0;
+    }
+    char from[600], to[600];
+    fprintf(f, "# DirectShow graph\n");
+    for (int i = 0; row("filter", i); i++) {
+        int filter = _TDSFilters_GetFilter(0, i);
+        fprintf(f, "filter|%s\n", row("filter", i)->field[0]);
+        for (int n = 0; n < pin_count(filter, NULL); n++) {
+            Pin p;
+            pin_spec(row("filter", i), NULL, n, &p);
+            pin_path(pin_object(filter, NULL, n), from, sizeof from);
+            fprintf(f, "pin|%s|%s\n", from, p.dir);
+        }
+    }
+    for (int i = 1; i <= nobjs; i++)
+        if (objs[i] && pin_path(i, from, sizeof from) && pin_path(objs[i]->target, to, sizeof to))
+            fprintf(f, "connect|%s|%s\n", from, to);
+    fclose(f);
+    notify(h, "OnSaved");
+    return 1;
+}
+
+EXPORT unsigned char _TDSSwitches_ShowDialog(int h) { (void)h; return count("switch") > 0; }
+EXPORT unsigned char _TDSSwitches_GetLinkRelated(int h) { return (unsigned char)get(h, "LinkRelated", 0); }
+EXPORT void _TDSSwitches_SetLinkRelated(int h, unsigned char v) { set(h, "LinkRelated", v); }
+EXPORT int _TDSSwitches_GetCount(int h) { (void)h; return count("switch"); }
+EXPORT int _TDSSwitches_GetItem(int h, int i) { (void)h; return row_object(row("switch", i), "TDSSwitch"); }
+
+/* ---------------------------------------------------------------- ASF and WMF media */
+
+enum { ERROR_STATUS = 0, OPENED = 1, BUFFERING_STARTED = 2, BUFFERING_STOPPED = 3, END_OF_FILE = 4,
+       STARTED = 11, STOPPED = 12, CLOSED = 13, TIMER = 15, CLIENT_DISCONNECT = 33 };
+
+typedef void (*StatusFn)(void *data, int sender, int status);
+typedef void (*ProfileFn)(void *data, int *profile, int *load);
+
+static void status(int h, int code)
+{
+    Method *m = method(h, "OnStatus");
+    if (m) ((StatusFn)m->code)(m->data, h, code);
+}
+
+/* A typed attribute object stands for the description's first attribute of its type. */
+static Row *attribute(int h)
+{
+    const char *type = is_class(h, "Int64") ? "int64" : is_class(h, "Boolean") ? "bool" : is_class(h, "String") ? "string" : NULL;
+    for (int i = 0; obj(h) && row("attribute", i); i++)
+        if (!type || !strcmp(row("attribute", i)->field[1], type)) return row("attribute", i);
+    return NULL;
+}
+
+EXPORT int _TMLASFAttribute_GetVC_Name(int h) { return ansi(field(attribute(h), 0)); }
+EXPORT long long _TMLASFInt64Attribute_GetVC_Value(int h) { return atoll(field(attribute(h), 2)); }
+EXPORT unsigned char _TMLASFBooleanAttribute_GetVC_Value(int h) { return !strcmp(field(attribute(h), 2), "1"); }
+EXPORT int _TMLASFStringAttribute_GetVC_Value(int h) { return ansi(field(attribute(h), 2)); }
+
+/* Player states: 0 closed, 1 open and stopped, 2 playing, 3 paused. */
+static long long state(int h) { return get(h, "State", 0); }
+
+/* Opening loads a profile: the engine proposes the first, the profile-load handler may choose
+   another or refuse to load; a refused or unknown profile fails the open. */
+EXPORT void _TMLASFBasicPlayer_Open(int h)
+{
+    if (!obj(h) || state(h)) return;
+    int profile = 0, load = 1;
+    Method *m = method(h, "OnProfileLoad");
+    if (m) ((ProfileFn)m->code)(m->data, &profile, &load);
+    if (!load || !row("profile", profile)) {
+        status(h, ERROR_STATUS);
+        return;
+    }
+    set(h, "Profile", profile);
+    set(h, "State", 1);
+    status(h, OPENED);
+}
+
+EXPORT void _TMLASFBasicPlayer_Start(int h)
+{
+    if (state(h) != 1) { if (!state(h)) status(h, ERROR_STATUS); return; }
+    set(h, "State", 2);
+    set(h, "Position", 0);
+    set(h, "Buffering", 1);
+    status(h, BUFFERING_STARTED);
+    status(h, STARTED);
+}
+
+EXPORT void _TMLASFBasicPlayer_Pause(int h) { if (state(h) == 2) { set(h, "State", 3); status(h, STOPPED); } }
+EXPORT void _TMLASFBasicPlayer_Resume(int h) { if (state(h) == 3) { set(h, "State", 2); status(h, STARTED); } }
+
+EXPORT void _TMLASFBasicPlayer_StopBuffering(int h)
+{
+    if (!get(h, "Buffering", 0)) return;
+    set(h, "Buffering", 0);
+    status(h, BUFFERING_STOPPED);
+}
+
+/* One step of a playing player: buffering ends first, then each step plays one of the profile's
+   steps until the end of the file. */
+EXPORT void _TMLASFBasicPlayer_Pump(int h)
+{
+    if (state(h) != 2) return;
+    if (get(h, "Buffering", 0)) { _TMLASFBasicPlayer_StopBuffering(h); return; }
+    long long position = get(h, "Position", 0) + 1;
+    set(h, "Position", position);
+    if (position < atoll(field(row("profile", (int)get(h, "Profile", 0)), 1))) { status(h, TIMER); return; }
+    set(h, "State", 1);
+    status(h, END_OF_FILE);
+}
+
+EXPORT void _TMLASFBasicPlayer_Stop(int h) { if (state(h) > 1) { set(h, "State", 1); set(h, "Buffering", 0); status(h, STOPPED); } }
+EXPORT void _TMLASFBasicPlayer_Close(int h) { if (state(h)) { set(h, "State", 0); status(h, CLOSED); } }
+
+/* Sinks, loggers and broadcasts: opening what is open is a warning. */
+static unsigned char wmf_open(int h)
+{
+    if (!obj(h)) return 0;
+    if (get(h, "Opened", 0)) { warning(h, "OnWarning", "Already open", 3); return 1; }
+    set(h, "Opened", 1);
+    status(h, OPENED);
+    return 1;
+}
+
+static void wmf_close(int h) { if (get(h, "Opened", 0)) { set(h, "Opened", 0); status(h, CLOSED); } }
+
+EXPORT unsigned char _TMLWMFBaseSink_Open(int h) { return wmf_open(h); }
+EXPORT void _TMLWMFBaseSink_Close(int h) { wmf_close(h); }
+EXPORT unsigned char _TMLWMFBaseSink_GetOpened(int h) { return (unsigned char)get(h, "Opened", 0); }
+EXPORT void _TMLWMFBaseSink_SetOpened(int h, unsigned char v) { if (v) wmf_open(h); else wmf_close(h); }
+EXPORT unsigned char _TALWMFBaseLogger_Open(int h) { return wmf_open(h); }
+EXPORT void _TALWMFBaseLogger_Close(int h) { wmf_close(h); }
+
+/* The broadcast port: the AUDIOLAB_BROADCAST_PORT setting, else the description's port row. */
+static int broadcast_port(void)
+{
+    const char *setting = getenv("AUDIOLAB_BROADCAST_PORT");
+    int port = atoi(setting && *setting ? setting : field(row("port", 0), 0));
+    return port > 0 && port < 65536 ? port : 0;
+}
+
+/* Broadcasting needs a port; without one the error handler may let it open regardless. */
+EXPORT unsigned char _TMLASFBaseBroadcast_Open(int h)
+{
+    if (!broadcast_port() && !error(h, "OnError", "No port to broadcast on", 4)) return 0;
+    return wmf_open(h);
+}
+
+EXPORT void _TMLASFBaseBroadcast_Close(int h) { wmf_close(h); }
+
+EXPORT void _TMLASFBaseBroadcast_Disconnect(int h)
+{
+    if (get(h, "Opened", 0)) status(h, CLIENT_DISCONNECT);
+    else warning(h, "OnWarning", "Not connected", 7);
+}
+
+/* Where clients reach a local broadcast: this machine's host name and the broadcast port. */
+EXPORT int _TMLASFLocalBroadcast_GetHostURL(int h)
+{
+    char host[256], url[320];
+    if (!obj(h) || !broadcast_port() || gethostname(host, sizeof host)) return 0;
+    host[sizeof host - 1] = 0;
+    snprintf(url, sizeof url, "http://%s:%d/", host, broadcast_port());
+    return ansi(url);
+}
