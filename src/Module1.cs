@@ -4,7 +4,6 @@ using System.Security;
 using CrtImplementationDetails;
 using Ixvotix.AudioLab;
 using Native = Ixvotix.AudioLab.Native;
-using Call = Ixvotix.AudioLab.Native.Call;
 
 /// <summary>
 /// The other half of Module1: the engine's entry points in AudioLabVCL, the module's start and
