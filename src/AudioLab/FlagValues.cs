@@ -1,40 +1,50 @@
 namespace Ixvotix.AudioLab
 {
 	/// <summary>
-	/// The integer form of the flags: bound to a native property (getter and setter both set) it is
-	/// read and written through them, otherwise m_Value alone holds it.
+	/// The integer form of a flag struct: bound to a native property (getter and setter both set)
+	/// it is read and written through them, otherwise the struct's own value alone holds it.
 	/// </summary>
+	internal static class BoundFlags
+	{
+		public static unsafe int Read( int handle, nint getter, nint setter, int value )
+		{
+			return getter != 0 && setter != 0 ? ((delegate*<int, int>)getter)( handle ) : value;
+		}
+
+		public static unsafe void Write( int handle, nint getter, nint setter, int value )
+		{
+			if( getter != 0 && setter != 0 )
+				((delegate*<int, int, void>)setter)( handle, value );
+		}
+	}
+
 	public partial struct Speakers
 	{
-		public unsafe int AsInt()
+		public int AsInt()
 		{
-			if( m_Getter != 0 && m_Setter != 0 )
-				m_Value = ((delegate*<int, int>)m_Getter)( m_Handle );
+			m_Value = BoundFlags.Read( m_Handle, m_Getter, m_Setter, m_Value );
 			return m_Value;
 		}
 
-		public unsafe void FromInt( int value )
+		public void FromInt( int value )
 		{
 			m_Value = value;
-			if( m_Getter != 0 && m_Setter != 0 )
-				((delegate*<int, int, void>)m_Setter)( m_Handle, value );
+			BoundFlags.Write( m_Handle, m_Getter, m_Setter, value );
 		}
 	}
 
 	public partial struct DSCaptureDialogs
 	{
-		public unsafe int AsInt()
+		public int AsInt()
 		{
-			if( m_Getter != 0 && m_Setter != 0 )
-				m_Value = ((delegate*<int, int>)m_Getter)( m_Handle );
+			m_Value = BoundFlags.Read( m_Handle, m_Getter, m_Setter, m_Value );
 			return m_Value;
 		}
 
-		public unsafe void FromInt( int value )
+		public void FromInt( int value )
 		{
 			m_Value = value;
-			if( m_Getter != 0 && m_Setter != 0 )
-				((delegate*<int, int, void>)m_Setter)( m_Handle, value );
+			BoundFlags.Write( m_Handle, m_Getter, m_Setter, value );
 		}
 	}
 }
