@@ -97,6 +97,10 @@ namespace Ixvotix.AudioLab.Tests
 			var second = new AssignableBuffer(source);
 			Assert.Equal(before + 1, *references);
 			second.Dispose();
+			second.Dispose();
+			Assert.Equal(before, *references);
+
+			Assert.Throws<System.InvalidOperationException>(() => new FailingBuffer(source));
 			Assert.Equal(before, *references);
 		}
 

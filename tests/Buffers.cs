@@ -41,4 +41,12 @@ namespace Ixvotix.AudioLab.Tests
 
 		public void AssignFrom(AudioBuffer other) { Assign(other); }
 	}
+
+	/// <summary>A derived buffer whose cache fill fails after the reference was added.</summary>
+	unsafe class FailingBuffer : AudioBuffer
+	{
+		public FailingBuffer(AudioBuffer source) : base((TALVCSimpleAudioBuffer*)source.GetPasBuffer()) { }
+
+		protected override void PopulateCahces() { throw new System.InvalidOperationException(); }
+	}
 }

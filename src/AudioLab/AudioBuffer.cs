@@ -80,8 +80,8 @@ namespace Ixvotix.AudioLab
 
 		public unsafe AudioBuffer( TALVCSimpleAudioBuffer* PascalBuffer )
 		{
-			// Stored before AddRef so that Dispose in the finally block has a pointer to release
-			// if AddRef or the cache fill throws.
+			// Stored before AddRef so that Dispose in the finally block releases the added reference
+			// if the cache fill throws.
 			pPasBuffer = (TALExposedAudioBuffer*) PascalBuffer;
 			bool succeeded = false;
 			try
@@ -93,13 +93,16 @@ namespace Ixvotix.AudioLab
 			{
     			// Only on failure; a constructed buffer keeps its reference until Dispose.
     			if( !Convert.ToBoolean(succeeded) )
-	    			base.Dispose(true);
+	    			Dispose(true);
 			}
 		}
 
 		private unsafe void FreeBuffer()
 		{
-			Module1.aha( (TSLVCSimpleGenericBuffer*)pPasBuffer );
+			// Released once: a second Dispose finds no pointer.
+			if( pPasBuffer != null )
+				Module1.aha( (TSLVCSimpleGenericBuffer*)pPasBuffer );
+			pPasBuffer = null;
 		}
 
 		public unsafe void RemoveOwnerShip()
