@@ -20,8 +20,7 @@ namespace Ixvotix.AudioLab
         { 
             get 
             {
-                int _r_ = FOwner.GetItem( index, (uint)FItemNo );
-                return _r_;
+                return FOwner.GetItem( index, (uint)FItemNo );
             }
 
             set
@@ -34,8 +33,7 @@ namespace Ixvotix.AudioLab
         { 
             get 
             {
-                int _r_ = FOwner.GetItem( (uint)index, (uint)FItemNo );
-                return _r_;
+                return FOwner.GetItem( (uint)index, (uint)FItemNo );
             }
 
             set
@@ -46,14 +44,12 @@ namespace Ixvotix.AudioLab
 
         public int GetChannels()
         {
-            int _r_ = (int) FOwner.GetChannels();
-            return _r_;
+            return (int) FOwner.GetChannels();
         }
 
         public int GetChannelMask()
         {
-            int _r_ = FOwner.GetChannelMask();
-            return _r_;
+            return FOwner.GetChannelMask();
         }
     }
 
@@ -114,8 +110,8 @@ namespace Ixvotix.AudioLab
 		{
 			// Compares raw bytes only; format, channel count and time stamps are not checked, so
 			// two buffers of different layout with equal bytes count as equal.
-			bool _r_ = ( GetByteSize() == Other.GetByteSize() );
-			if( _r_ )
+			bool equal = ( GetByteSize() == Other.GetByteSize() );
+			if( equal )
 			{
 				int byteSize = (int)GetByteSize();
 				Byte* thisData = Read();
@@ -124,13 +120,13 @@ namespace Ixvotix.AudioLab
 				{
 					if( thisData[ i ] != otherData[ i ] )
 					{
-						_r_ = false;
+						equal = false;
 						break;
 					}
 				}
 			}
 
-			return _r_;
+			return equal;
 		}
 
         public unsafe void Copy( AudioBuffer Src)
@@ -143,16 +139,9 @@ namespace Ixvotix.AudioLab
 				copySize = GetByteSize();
 else				copySize = Src.GetByteSize();
 
-            Int32 _r_1;
-
 			// Existing data is kept only when the source is shorter, because then part of the old
 			// content survives the copy.
-			if( Src.GetByteSize() < GetByteSize() )
-				_r_1 = 1;
-			else
-				_r_1 = 0;
-			
-            Unique( Convert.ToBoolean(_r_1) );
+            Unique( Src.GetByteSize() < GetByteSize() );
 			
             Module1.memcpy( FDataPtr, (void*)Src.Read(), (uint)(copySize) );
 		}
@@ -219,44 +208,37 @@ else				copySize = Src.GetByteSize();
 
 		public unsafe uint GetChannels()
 		{
-			uint _r_ = FChannels;
-			return _r_;
+			return FChannels;
 		}
 
 		public unsafe uint GetBitsPerSample()
 		{
-			uint _r_ = FBitsPerSample;
-			return _r_;
+			return FBitsPerSample;
 		}
 
 		public unsafe uint GetDataStep()
 		{
-			uint _r_ = FDataStep;
-			return _r_;
+			return FDataStep;
 		}
 
 		public unsafe uint GetSampleBitWidth()
 		{
-			uint _r_ = FSampleBitWidth;
-			return _r_;
+			return FSampleBitWidth;
 		}
 
 		public unsafe uint GetSamplesPerSecond()
 		{
-			uint _r_ = FSamplesPerSecond;
-			return _r_;
+			return FSamplesPerSecond;
 		}
 
 		public unsafe int GetChannelMask()
 		{
-			Int32 _r_ = FChannelMask;
-			return _r_;
+			return FChannelMask;
 		}
 
 		public unsafe Byte* Read()
 		{
-            Byte* _r_ = (Byte*)FDataPtr;
-			return _r_;
+            return (Byte*)FDataPtr;
 		}
 
         /// <summary>
@@ -266,35 +248,30 @@ else				copySize = Src.GetByteSize();
         public unsafe Byte* Write()
 		{
             Unique(false);
-			Byte* _r_ = (Byte*)FDataPtr;
-			return _r_;
+			return (Byte*)FDataPtr;
 		}
 
 		public unsafe Byte* Modify()
 		{
             Unique(true);
-			Byte* _r_ = (Byte*)FDataPtr;
-			return _r_;
+			return (Byte*)FDataPtr;
 		}
 
 		public virtual unsafe Byte* ByteRead()
 		{
-			Byte* _r_ = (Byte*)FDataPtr;
-			return _r_;
+			return (Byte*)FDataPtr;
 		}
 
 		public virtual unsafe Byte* ByteWrite()
 		{
 			Unique(false);
-			Byte* _r_ = (Byte*)FDataPtr;
-			return _r_;
+			return (Byte*)FDataPtr;
 		}
 
 		public virtual unsafe Byte* ByteModify()
 		{
 			Unique(true);
-			Byte* _r_ = (Byte*)FDataPtr;
-			return _r_;
+			return (Byte*)FDataPtr;
 		}
 
 		/// <summary>
@@ -303,26 +280,26 @@ else				copySize = Src.GetByteSize();
 		/// </summary>
 		public unsafe int GetItem(uint Channel, uint Index)
 		{
-			int _r_;
+			int sample;
 			if( Channel >= FChannels )
-				_r_ = 0;
+				sample = 0;
 			else
 				if( FSampleBitWidth == 8 )
-					_r_ = *(sbyte*)((Byte*)FDataPtr + ( Index * FDataStep ) + Channel );
+					sample = *(sbyte*)((Byte*)FDataPtr + ( Index * FDataStep ) + Channel );
 
 				else if( FSampleBitWidth == 16 )
-					_r_ = *(Int16*)((Byte*)FDataPtr + ( Index * FDataStep + Channel * 2) );
+					sample = *(Int16*)((Byte*)FDataPtr + ( Index * FDataStep + Channel * 2) );
                             
 				else if( FSampleBitWidth == 24 )
-					_r_ = Module1.aih( (Byte*)FDataPtr + ( Index * FDataStep + Channel * 3 ) );
+					sample = Module1.aih( (Byte*)FDataPtr + ( Index * FDataStep + Channel * 3 ) );
                             
 				else if( FSampleBitWidth == 32 )
-					_r_ = *(int*)((Byte*)FDataPtr + ( Index * FDataStep + Channel * 4 ));
+					sample = *(int*)((Byte*)FDataPtr + ( Index * FDataStep + Channel * 4 ));
                             
 				else
-					_r_ = 0;
+					sample = 0;
 
-            return _r_;
+            return sample;
 		}
 
 		public unsafe void SetItem( uint Channel, uint Index, Int32 AValue)
@@ -363,8 +340,7 @@ else				copySize = Src.GetByteSize();
 		{
 			get
 			{
-				AudioBufferSample _r_ = new AudioBufferSample( this, (int) index );
-				return _r_;
+				return new AudioBufferSample( this, (int) index );
 			}
 		}
 
@@ -372,15 +348,13 @@ else				copySize = Src.GetByteSize();
 		{
 			get
 			{
-				AudioBufferSample _r_ = new AudioBufferSample( this, index );
-				return _r_;
+				return new AudioBufferSample( this, index );
 			}
 		}
 
         public override unsafe void* GetPasBuffer()
         {
-            void* _r_ = (void*)pPasBuffer;
-            return _r_;
+            return (void*)pPasBuffer;
         }
 
 		/// <summary>
@@ -423,14 +397,12 @@ else				copySize = Src.GetByteSize();
 
 		public override uint GetSize()
 		{
-			uint _r_ = FSize;
-			return _r_;
+			return FSize;
 		}
 
 		public uint GetByteSize()
 		{
-			uint _r_ = FByteSize;
-			return _r_;
+			return FByteSize;
 		}
 
 		/// <summary>

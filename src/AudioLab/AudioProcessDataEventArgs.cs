@@ -17,8 +17,7 @@ namespace Ixvotix.AudioLab
         {
             get
             {
-                AudioBuffer _r_ = _m_InBuffer;
-                return _r_;
+                return _m_InBuffer;
             }
         }
 
@@ -26,8 +25,7 @@ namespace Ixvotix.AudioLab
         {
             get
             {
-                AudioBuffer _r_ = _m_OutBuffer;
-                return _r_;
+                return _m_OutBuffer;
             }
             set
             {
@@ -42,8 +40,7 @@ namespace Ixvotix.AudioLab
         {
             get
             {
-                bool _r_ = _m_SendOutputData;
-                return _r_;
+                return _m_SendOutputData;
             }
             set
             {

@@ -19,8 +19,7 @@ namespace Ixvotix.AudioLab
         {
             // Availability goes through GetIntPasBuffer while the time fields use GetPasBuffer;
             // both end at the same native pointer.
-            bool _r_ = Module1.aiq( (TMLVCSimpleMediaBuffer*)pBuffer.GetIntPasBuffer() );
-            return _r_;
+            return Module1.aiq( (TMLVCSimpleMediaBuffer*)pBuffer.GetIntPasBuffer() );
         }
 
         public unsafe void SetAvailable(bool value)
@@ -30,8 +29,7 @@ namespace Ixvotix.AudioLab
 
     	public unsafe long GetBeginTime()
     	{
-    		long _r_ = Module1.ais( (TMLVCSimpleMediaBuffer*)pBuffer.GetPasBuffer() );
-            return _r_;
+    		return Module1.ais( (TMLVCSimpleMediaBuffer*)pBuffer.GetPasBuffer() );
     	}
     
         public unsafe void SetBeginTime(long value)
@@ -41,8 +39,7 @@ namespace Ixvotix.AudioLab
     
         public unsafe long GetEndTime()
         {
-            long _r_ = Module1.aiu( (TMLVCSimpleMediaBuffer*)pBuffer.GetPasBuffer() );
-            return _r_;
+            return Module1.aiu( (TMLVCSimpleMediaBuffer*)pBuffer.GetPasBuffer() );
         }
     
         public unsafe void SetEndTime(long value)
@@ -61,14 +58,12 @@ namespace Ixvotix.AudioLab
 
         protected MediaBuffer GetInstance()
         {
-            MediaBuffer _r_ = this;
-            return _r_;
+            return this;
         }
 
         public unsafe TSLVCSimpleGenericBuffer* GetIntPasBuffer()
         {
-            TSLVCSimpleGenericBuffer* _r_ = (TSLVCSimpleGenericBuffer*)GetPasBuffer();
-            return _r_;
+            return (TSLVCSimpleGenericBuffer*)GetPasBuffer();
         }
 
         public MediaBuffer()
@@ -80,8 +75,7 @@ namespace Ixvotix.AudioLab
 
 		public TimeStamp GetTimeStamp()
 		{
-			TimeStamp _r_ = FTimeStamp;
-			return _r_;
+			return FTimeStamp;
 		}
 	}
 };

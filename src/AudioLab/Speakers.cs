@@ -21,8 +21,7 @@ public bool FrontLeft
 	{
 		// Refreshes m_Value from its source before reading, so the flag follows the live property.
 		AsInt();
-		bool _r_ = (m_Value & (1 << 0)) != 0;
-		return _r_;
+		return (m_Value & (1 << 0)) != 0;
 	}
 	set
 	{
@@ -43,8 +42,7 @@ public bool FrontRight
 	get
 	{
 		AsInt();
-		bool _r_ = (m_Value & (1 << 1)) != 0;
-		return _r_;
+		return (m_Value & (1 << 1)) != 0;
 	}
 	set
 	{
@@ -63,8 +61,7 @@ public bool FrontCenter
 	get
 	{
 		AsInt();
-		bool _r_ = (m_Value & (1 << 2)) != 0;
-		return _r_;
+		return (m_Value & (1 << 2)) != 0;
 	}
 	set
 	{
@@ -83,8 +80,7 @@ public bool Subwoofer
 	get
 	{
 		AsInt();
-		bool _r_ = (m_Value & (1 << 3)) != 0;
-		return _r_;
+		return (m_Value & (1 << 3)) != 0;
 	}
 	set
 	{
@@ -103,8 +99,7 @@ public bool BackLeft
 	get
 	{
 		AsInt();
-		bool _r_ = (m_Value & (1 << 4)) != 0;
-		return _r_;
+		return (m_Value & (1 << 4)) != 0;
 	}
 	set
 	{
@@ -123,8 +118,7 @@ public bool BackRight
 	get
 	{
 		AsInt();
-		bool _r_ = (m_Value & (1 << 5)) != 0;
-		return _r_;
+		return (m_Value & (1 << 5)) != 0;
 	}
 	set
 	{
@@ -143,8 +137,7 @@ public bool FrontLeftOfCenter
 	get
 	{
 		AsInt();
-		bool _r_ = (m_Value & (1 << 6)) != 0;
-		return _r_;
+		return (m_Value & (1 << 6)) != 0;
 	}
 	set
 	{
@@ -163,8 +156,7 @@ public bool FrontRightOfCenter
 	get
 	{
 		AsInt();
-		bool _r_ = (m_Value & (1 << 7)) != 0;
-		return _r_;
+		return (m_Value & (1 << 7)) != 0;
 	}
 	set
 	{
@@ -183,8 +175,7 @@ public bool BackCenter
 	get
 	{
 		AsInt();
-		bool _r_ = (m_Value & (1 << 8)) != 0;
-		return _r_;
+		return (m_Value & (1 << 8)) != 0;
 	}
 	set
 	{
@@ -203,8 +194,7 @@ public bool SideLeft
 	get
 	{
 		AsInt();
-		bool _r_ = (m_Value & (1 << 9)) != 0;
-		return _r_;
+		return (m_Value & (1 << 9)) != 0;
 	}
 	set
 	{
@@ -223,8 +213,7 @@ public bool SideRight
 	get
 	{
 		AsInt();
-		bool _r_ = (m_Value & (1 << 10)) != 0;
-		return _r_;
+		return (m_Value & (1 << 10)) != 0;
 	}
 	set
 	{
@@ -243,8 +232,7 @@ public bool TopCenter
 	get
 	{
 		AsInt();
-		bool _r_ = (m_Value & (1 << 11)) != 0;
-		return _r_;
+		return (m_Value & (1 << 11)) != 0;
 	}
 	set
 	{
@@ -263,8 +251,7 @@ public bool TopFrontLeft
 	get
 	{
 		AsInt();
-		bool _r_ = (m_Value & (1 << 12)) != 0;
-		return _r_;
+		return (m_Value & (1 << 12)) != 0;
 	}
 	set
 	{
@@ -283,8 +270,7 @@ public bool TopFrontCenter
 	get
 	{
 		AsInt();
-		bool _r_ = (m_Value & (1 << 13)) != 0;
-		return _r_;
+		return (m_Value & (1 << 13)) != 0;
 	}
 	set
 	{
@@ -303,8 +289,7 @@ public bool TopFrontRight
 	get
 	{
 		AsInt();
-		bool _r_ = (m_Value & (1 << 14)) != 0;
-		return _r_;
+		return (m_Value & (1 << 14)) != 0;
 	}
 	set
 	{
@@ -323,8 +308,7 @@ public bool TopBackLeft
 	get
 	{
 		AsInt();
-		bool _r_ = (m_Value & (1 << 15)) != 0;
-		return _r_;
+		return (m_Value & (1 << 15)) != 0;
 	}
 	set
 	{
@@ -343,8 +327,7 @@ public bool TopBackCenter
 	get
 	{
 		AsInt();
-		bool _r_ = (m_Value & (1 << 16)) != 0;
-		return _r_;
+		return (m_Value & (1 << 16)) != 0;
 	}
 	set
 	{
@@ -363,8 +346,7 @@ public bool TopBackRight
 	get
 	{
 		AsInt();
-		bool _r_ = (m_Value & (1 << 17)) != 0;
-		return _r_;
+		return (m_Value & (1 << 17)) != 0;
 	}
 	set
 	{

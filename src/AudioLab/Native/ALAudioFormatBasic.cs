@@ -11,8 +11,7 @@ namespace Ixvotix.AudioLab.Native
 		{
 			// Returns a Speakers value bound to the native getter and setter, so reading or
 			// changing it goes to the instance instead of a copy. The starting value is 0.
-			Speakers V = new Speakers( Instance, (nint)(delegate*<int, int>)&Module1.TALAudioFormatBasic_GetChannelMask, (nint)(delegate*<int, int, void>)&Module1.TALAudioFormatBasic_SetChannelMask, 0 );
-			return V;
+			return new Speakers( Instance, (nint)(delegate*<int, int>)&Module1.TALAudioFormatBasic_GetChannelMask, (nint)(delegate*<int, int, void>)&Module1.TALAudioFormatBasic_SetChannelMask, 0 );
 		}
 
 		public static void SetChannelMask( int Instance, Speakers AValue )

@@ -15,9 +15,7 @@ namespace Ixvotix.AudioLab.Native
         /// </summary>
         public static unsafe void SendData( int Instance, AudioBuffer OutBuffer ) 
         {
-            TSLUniVCBufferProxy* proxy = ( TSLUniVCBufferProxy* ) OutBuffer.GetProxy();
-            
-            Module1.awh( Instance, proxy );
+            Module1.awh( Instance, ( TSLUniVCBufferProxy* ) OutBuffer.GetProxy() );
         }
     };
 
@@ -37,11 +35,7 @@ namespace SLGenericFilter
         private unsafe void Destroy()
         {
             if (_m_Dispatcher != null)
-            {
-                _CALLBACK_ProcessDataEvent_* p = _m_Dispatcher;
-                if (p != null)
-                    Module1.DeleteProcessDataCallback(p, 1U);
-            }
+                Module1.DeleteProcessDataCallback(_m_Dispatcher, 1U);
             _m_Dispatcher = null;
         }
 
@@ -62,9 +56,8 @@ namespace SLGenericFilter
         {
             if (aHandle != 0)
                 Vcl.Native.Access.VCL_SetMethodProperty(aHandle, aEventName, 0, 0);
-            _CALLBACK_ProcessDataEvent_* p = _m_Dispatcher;
-            if(p != null)
-                Module1.DeleteProcessDataCallback(p, 1U);
+            if (_m_Dispatcher != null)
+                Module1.DeleteProcessDataCallback(_m_Dispatcher, 1U);
             // Set to null so Destroy and later clears do not free it twice.
             _m_Dispatcher = null;
         }

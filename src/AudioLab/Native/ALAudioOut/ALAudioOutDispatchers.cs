@@ -28,8 +28,7 @@ namespace Ixvotix.AudioLab.Native.ALAudioOut
 		{
 			if( _m_Dispatcher != null )
 			{
-				_CALLBACK_ErrorEvent_ *Temp = _m_Dispatcher;
-				Module1.DeleteErrorCallback( Temp, 1u );
+				Module1.DeleteErrorCallback( _m_Dispatcher, 1u );
 			}
 			_m_Dispatcher = null;
 		}
@@ -45,8 +44,7 @@ namespace Ixvotix.AudioLab.Native.ALAudioOut
 
 			if( _m_Dispatcher != null )
 			{
-				_CALLBACK_ErrorEvent_ *Temp = _m_Dispatcher;
-				Module1.DeleteErrorCallback( Temp, 1u );
+				Module1.DeleteErrorCallback( _m_Dispatcher, 1u );
 			}
 			_m_Dispatcher = null;
 		}
@@ -84,8 +82,7 @@ namespace Ixvotix.AudioLab.Native.ALAudioOut
 		{
 			if( _m_Dispatcher != null )
 			{
-				_CALLBACK_WarningEvent_ *Temp = _m_Dispatcher;
-				Module1.DeleteWarningCallback( Temp, 1u );
+				Module1.DeleteWarningCallback( _m_Dispatcher, 1u );
 			}
 			_m_Dispatcher = null;
 		}
@@ -101,8 +98,7 @@ namespace Ixvotix.AudioLab.Native.ALAudioOut
 
 			if( _m_Dispatcher != null )
 			{
-				_CALLBACK_WarningEvent_ *Temp = _m_Dispatcher;
-				Module1.DeleteWarningCallback( Temp, 1u );
+				Module1.DeleteWarningCallback( _m_Dispatcher, 1u );
 			}
 			_m_Dispatcher = null;
 		}

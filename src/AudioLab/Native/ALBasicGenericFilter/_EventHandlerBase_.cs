@@ -26,8 +26,7 @@ namespace Ixvotix.AudioLab.Native.ALBasicGenericFilter
 		{
 			if( _m_Dispatcher != null )
 			{
-				_CALLBACK_EventHandler_ *Temp = _m_Dispatcher;
-				Module1.DeleteEventHandlerCallback( Temp, 1u );
+				Module1.DeleteEventHandlerCallback( _m_Dispatcher, 1u );
 			}
 			_m_Dispatcher = null;
 		}
@@ -43,8 +42,7 @@ namespace Ixvotix.AudioLab.Native.ALBasicGenericFilter
 
 			if( _m_Dispatcher != null )
 			{
-				_CALLBACK_EventHandler_ *Temp = _m_Dispatcher;
-				Module1.DeleteEventHandlerCallback( Temp, 1u );
+				Module1.DeleteEventHandlerCallback( _m_Dispatcher, 1u );
 			}
 			_m_Dispatcher = null;
 		}

@@ -25,8 +25,7 @@ namespace Ixvotix.AudioLab.Native.ALGenericGen
 		{
 			if( _m_Dispatcher != null )
 			{
-				_CALLBACK_GenerateEvent_ *Temp = _m_Dispatcher;
-				Module1.DeleteGenerateCallback( Temp, 1u );
+				Module1.DeleteGenerateCallback( _m_Dispatcher, 1u );
 			}
 			_m_Dispatcher = null;
 		}
@@ -52,8 +51,7 @@ namespace Ixvotix.AudioLab.Native.ALGenericGen
 
 			if( _m_Dispatcher != null )
 			{
-				_CALLBACK_GenerateEvent_ *Temp = _m_Dispatcher;
-				Module1.DeleteGenerateCallback( Temp, 1u );
+				Module1.DeleteGenerateCallback( _m_Dispatcher, 1u );
 			}
 			// Nulling the pointer makes a second ClearReff or Dispose skip the delete.
 			_m_Dispatcher = null;
