@@ -13,16 +13,13 @@ namespace Ixvotix
 			{
 				static public unsafe System.String GetVC_Name( System.Int32 Instance)
 				{
-					System.Int32 __is_ref_result;
+					System.Int32 stringHandle = Module1._TMLASFAttribute_GetVC_Name( Instance);
 					System.String _result;
-					System.String _StrValueResult = null;;
-					__is_ref_result = Module1._TMLASFAttribute_GetVC_Name( Instance);
-					if( __is_ref_result != 0 )
+					if( stringHandle != 0 )
 					{
 						// Copies before destroying. A zero handle returns an empty string.
-						_StrValueResult = new String( Module1.VCL_GetCString( __is_ref_result ) );
-						Module1.VCL_DestroyAnsiString( __is_ref_result );
-						_result = _StrValueResult;
+						_result = new String( Module1.VCL_GetCString( stringHandle ) );
+						Module1.VCL_DestroyAnsiString( stringHandle );
 					 }
 					else
 					{

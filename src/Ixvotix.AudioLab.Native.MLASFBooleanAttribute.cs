@@ -11,9 +11,7 @@ namespace Ixvotix
 			{
 				static public unsafe System.Boolean GetVC_Value( System.Int32 Instance)
 				{
-					System.Boolean _result;
-					_result = Module1._TMLASFBooleanAttribute_GetVC_Value( Instance);
-					return _result;
+					return Module1._TMLASFBooleanAttribute_GetVC_Value( Instance);
 				}
 			}
 

@@ -11,9 +11,7 @@ namespace Ixvotix
 			{
 				static public unsafe System.Int64 GetVC_Value( System.Int32 Instance)
 				{
-					System.Int64 _result;
-					_result = Module1._TMLASFInt64Attribute_GetVC_Value( Instance);
-					return _result;
+					return Module1._TMLASFInt64Attribute_GetVC_Value( Instance);
 				}
 			}
 

@@ -17,15 +17,12 @@
 				/// </summary>
 				static public unsafe System.String GetName( System.Int32 Instance)
 				{
-					System.Int32 __is_ref_result;
+					System.Int32 stringHandle = Module1._TDSFilter_GetName( Instance);
 					System.String _result;
-					System.String _StrValueResult = null;;
-					__is_ref_result = Module1._TDSFilter_GetName( Instance);
-					if( __is_ref_result != 0 )
+					if( stringHandle != 0 )
 					{
-						_StrValueResult = new String( Module1.VCL_GetCString( __is_ref_result ) );
-						Module1.VCL_DestroyAnsiString( __is_ref_result );
-						_result = _StrValueResult;
+						_result = new String( Module1.VCL_GetCString( stringHandle ) );
+						Module1.VCL_DestroyAnsiString( stringHandle );
 					 }
 					else
 					{
@@ -38,51 +35,37 @@
 				/// </summary>
 				static public unsafe System.Int32 GetOutputPin( System.Int32 Instance, System.Int32 Index)
 				{
-					System.Int32 _result;
-					_result = Module1._TDSFilter_GetOutputPin( Instance,  Index);
-					return _result;
+					return Module1._TDSFilter_GetOutputPin( Instance,  Index);
 				}
 				static public unsafe System.Int32 GetOutputPinCount( System.Int32 Instance)
 				{
-					System.Int32 _result;
-					_result = Module1._TDSFilter_GetOutputPinCount( Instance);
-					return _result;
+					return Module1._TDSFilter_GetOutputPinCount( Instance);
 				}
 				/// <summary>
 				/// Index is passed through unchecked. Keep it below GetInputPinCount.
 				/// </summary>
 				static public unsafe System.Int32 GetInputPin( System.Int32 Instance, System.Int32 Index)
 				{
-					System.Int32 _result;
-					_result = Module1._TDSFilter_GetInputPin( Instance,  Index);
-					return _result;
+					return Module1._TDSFilter_GetInputPin( Instance,  Index);
 				}
 				static public unsafe System.Int32 GetInputPinCount( System.Int32 Instance)
 				{
-					System.Int32 _result;
-					_result = Module1._TDSFilter_GetInputPinCount( Instance);
-					return _result;
+					return Module1._TDSFilter_GetInputPinCount( Instance);
 				}
 				/// <summary>
 				/// Index is passed through unchecked. Keep it below GetPinCount.
 				/// </summary>
 				static public unsafe System.Int32 GetPin( System.Int32 Instance, System.Int32 Index)
 				{
-					System.Int32 _result;
-					_result = Module1._TDSFilter_GetPin( Instance,  Index);
-					return _result;
+					return Module1._TDSFilter_GetPin( Instance,  Index);
 				}
 				static public unsafe System.Int32 GetPinCount( System.Int32 Instance)
 				{
-					System.Int32 _result;
-					_result = Module1._TDSFilter_GetPinCount( Instance);
-					return _result;
+					return Module1._TDSFilter_GetPinCount( Instance);
 				}
 				static public unsafe void* GetVC_BaseFilter( System.Int32 Instance)
 				{
-					void* _result;
-					_result = Module1._TDSFilter_GetVC_BaseFilter( Instance);
-					return _result;
+					return Module1._TDSFilter_GetVC_BaseFilter( Instance);
 				}
 			}
 		}

@@ -11,9 +11,7 @@ namespace Ixvotix
 			{
 				static public unsafe System.Boolean ShowDialog( System.Int32 Instance)
 				{
-					System.Boolean _result;
-					_result = Module1._TDSFilterItem_ShowDialog( Instance);
-					return _result;
+					return Module1._TDSFilterItem_ShowDialog( Instance);
 				}
 			}
 

@@ -14,13 +14,7 @@ namespace Ixvotix
 				/// </summary>
 				static public unsafe System.Boolean GetFilterList( System.Int32 Instance, Vcl.Strings AFiltersList )
 				{
-					unsafe
-					{
-						System.Boolean _result;
-						_result = Module1._TDSGraph_GetFilterList( Instance,  AFiltersList.Get_VCL_Handle());
-
-						return _result;
-					}
+					return Module1._TDSGraph_GetFilterList( Instance,  AFiltersList.Get_VCL_Handle());
 				}
 				/// <summary>
 				/// The file name is converted to a native ANSI buffer and freed after the call.
@@ -41,33 +35,23 @@ namespace Ixvotix
 				/// </summary>
 				static public unsafe System.Int32 GetVC_Filters( System.Int32 Instance)
 				{
-					System.Int32 _result;
-					_result = Module1._TDSGraph_GetVC_Filters( Instance);
-					return _result;
+					return Module1._TDSGraph_GetVC_Filters( Instance);
 				}
 				static public unsafe void* GetVC_MediaControl( System.Int32 Instance)
 				{
-					void* _result;
-					_result = Module1._TDSGraph_GetVC_MediaControl( Instance);
-					return _result;
+					return Module1._TDSGraph_GetVC_MediaControl( Instance);
 				}
 				static public unsafe void* GetVC_MediaEvent( System.Int32 Instance)
 				{
-					void* _result;
-					_result = Module1._TDSGraph_GetVC_MediaEvent( Instance);
-					return _result;
+					return Module1._TDSGraph_GetVC_MediaEvent( Instance);
 				}
 				static public unsafe void* GetVC_GraphBuilder( System.Int32 Instance)
 				{
-					void* _result;
-					_result = Module1._TDSGraph_GetVC_GraphBuilder( Instance);
-					return _result;
+					return Module1._TDSGraph_GetVC_GraphBuilder( Instance);
 				}
 				static public unsafe void* GetVC_Graph( System.Int32 Instance)
 				{
-					void* _result;
-					_result = Module1._TDSGraph_GetVC_Graph( Instance);
-					return _result;
+					return Module1._TDSGraph_GetVC_Graph( Instance);
 				}
 			}
 		}

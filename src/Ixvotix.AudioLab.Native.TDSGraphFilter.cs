@@ -11,9 +11,7 @@ namespace Ixvotix
 			{
 				static public unsafe System.Boolean ShowDialog( System.Int32 Instance)
 				{
-					System.Boolean _result;
-					_result = Module1._TDSGraphFilter_ShowDialog( Instance);
-					return _result;
+					return Module1._TDSGraphFilter_ShowDialog( Instance);
 				}
 				/// <summary>
 				/// Returns a raw native pointer. The caller neither owns it nor may release it
@@ -21,9 +19,7 @@ namespace Ixvotix
 				/// </summary>
 				static public unsafe void* GetVC_BaseFilter( System.Int32 Instance)
 				{
-					void* _result;
-					_result = Module1._TDSGraphFilter_GetVC_BaseFilter( Instance);
-					return _result;
+					return Module1._TDSGraphFilter_GetVC_BaseFilter( Instance);
 				}
 			}
 

@@ -11,15 +11,11 @@ namespace Ixvotix
 			{
 				static public unsafe System.Boolean ShowDialog( System.Int32 Instance)
 				{
-					System.Boolean _result;
-					_result = Module1._TDSSwitches_ShowDialog( Instance);
-					return _result;
+					return Module1._TDSSwitches_ShowDialog( Instance);
 				}
 				static public unsafe System.Boolean GetLinkRelated( System.Int32 Instance)
 				{
-					System.Boolean _result;
-					_result = Module1._TDSSwitches_GetLinkRelated( Instance);
-					return _result;
+					return Module1._TDSSwitches_GetLinkRelated( Instance);
 				}
 				static public unsafe void SetLinkRelated( System.Int32 Instance, System.Boolean AValue )
 				{
@@ -30,23 +26,11 @@ namespace Ixvotix
 				/// </summary>
 				static public unsafe System.Int32 GetItem( System.Int32 Instance, System.Int32 Index)
 				{
-					unsafe
-					{
-						System.Int32 _result;
-						_result = Module1._TDSSwitches_GetItem( Instance,  Index);
-
-						return _result;
-					}
+					return Module1._TDSSwitches_GetItem( Instance,  Index);
 				}
 				static public unsafe System.Int32 GetCount( System.Int32 Instance)
 				{
-					unsafe
-					{
-						System.Int32 _result;
-						_result = Module1._TDSSwitches_GetCount( Instance);
-
-						return _result;
-					}
+					return Module1._TDSSwitches_GetCount( Instance);
 				}
 			}
 

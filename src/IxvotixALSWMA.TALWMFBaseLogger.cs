@@ -11,9 +11,7 @@ namespace Ixvotix
 			{
 				static public unsafe System.Boolean Open( System.Int32 Instance)
 				{
-					System.Boolean _result;
-					_result = Module1._TALWMFBaseLogger_Open( Instance);
-					return _result;
+					return Module1._TALWMFBaseLogger_Open( Instance);
 				}
 				static public unsafe void Close( System.Int32 Instance)
 				{

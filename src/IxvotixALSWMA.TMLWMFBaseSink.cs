@@ -14,9 +14,7 @@ namespace Ixvotix
 				/// </summary>
 				static public unsafe System.Boolean Open( System.Int32 Instance)
 				{
-					System.Boolean _result;
-					_result = Module1._TMLWMFBaseSink_Open( Instance);
-					return _result;
+					return Module1._TMLWMFBaseSink_Open( Instance);
 				}
 				static public unsafe void Close( System.Int32 Instance)
 				{
@@ -24,9 +22,7 @@ namespace Ixvotix
 				}
 				static public unsafe System.Boolean GetOpened( System.Int32 Instance)
 				{
-					System.Boolean _result;
-					_result = Module1._TMLWMFBaseSink_GetOpened( Instance);
-					return _result;
+					return Module1._TMLWMFBaseSink_GetOpened( Instance);
 				}
 				/// <summary>
 				/// Sets the opened state directly on the native instance.

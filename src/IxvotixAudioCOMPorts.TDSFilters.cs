@@ -16,15 +16,11 @@ namespace Ixvotix
 				/// </summary>
 				static public unsafe System.Int32 GetFilter( System.Int32 Instance, System.UInt32 Index)
 				{
-					System.Int32 _result;
-					_result = Module1._TDSFilters_GetFilter( Instance,  Index);
-					return _result;
+					return Module1._TDSFilters_GetFilter( Instance,  Index);
 				}
 				static public unsafe System.UInt32 GetCount( System.Int32 Instance)
 				{
-					System.UInt32 _result;
-					_result = Module1._TDSFilters_GetCount( Instance);
-					return _result;
+					return Module1._TDSFilters_GetCount( Instance);
 				}
 			}
 		}

@@ -11,9 +11,7 @@ namespace Ixvotix
 			{
 				static public unsafe System.Boolean GetEnabledProp( System.Int32 Instance)
 				{
-					System.Boolean _result;
-					_result = Module1._TVLDSCaptureSource_GetEnabledProp( Instance);
-					return _result;
+					return Module1._TVLDSCaptureSource_GetEnabledProp( Instance);
 				}
 				static public unsafe void SetEnabledProp( System.Int32 Instance, System.Boolean Value )
 				{
