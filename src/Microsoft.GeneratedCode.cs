@@ -762,7 +762,7 @@ internal partial class Module1
 		AudioProcessDataEventArgs args = new AudioProcessDataEventArgs(new AudioBuffer((TALVCSimpleAudioBuffer*)BufferIn), new AudioBuffer((TALVCSimpleAudioBuffer*)BufferOut), *SendOutputData != 0);
 		// The word at offset 4 of the callback holds the handle of the sender object passed to the
 		// managed handler. The word at offset 0 holds the event delegate's handle.
-		GetProcessDataEvent((NativeTicket*)callback).Invoke(GetObjectHandleTarget((NativeHandle*)((nint)callback + 4)), args);
+		GetProcessDataEvent((ProcessDataEventHandle*)callback).Invoke(GetObjectHandleTarget((NativeHandle*)((nint)callback + 4)), args);
 		*SendOutputData = args.SendOutputData ? 1 : 0;
 	}
 
@@ -780,7 +780,7 @@ internal partial class Module1
 		return callback;
 	}
 
-	internal unsafe static NativeTicket* AllocProcessDataEventHandle(NativeTicket* slot, AudioProcessDataEvent value)
+	internal unsafe static ProcessDataEventHandle* AllocProcessDataEventHandle(ProcessDataEventHandle* slot, AudioProcessDataEvent value)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(value);
 		*(int*)slot = (int)handle.ToPointer();
@@ -791,7 +791,7 @@ internal partial class Module1
 	/// Copying allocates a new handle to the same target, so each slot owns and frees its own
 	/// handle. Copying the raw word instead would cause a double free.
 	/// </summary>
-	internal unsafe static NativeTicket* AllocProcessDataEventHandle(NativeTicket* target, NativeTicket* source)
+	internal unsafe static ProcessDataEventHandle* AllocProcessDataEventHandle(ProcessDataEventHandle* target, ProcessDataEventHandle* source)
 	{
 		GCHandle original = (GCHandle)new IntPtr(*(int*)source);
 		IntPtr copy = (IntPtr)GCHandle.Alloc(original.Target);
@@ -800,14 +800,14 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeProcessDataEventHandle(NativeTicket* slot)
+	internal unsafe static void FreeProcessDataEventHandle(ProcessDataEventHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		handle.Free();
 		*(int*)slot = 0;
 	}
 
-	internal unsafe static AudioProcessDataEvent GetProcessDataEvent(NativeTicket* slot)
+	internal unsafe static AudioProcessDataEvent GetProcessDataEvent(ProcessDataEventHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		return (AudioProcessDataEvent)handle.Target;
@@ -857,7 +857,7 @@ internal partial class Module1
 		AudioGenerateEventArgs args = new AudioGenerateEventArgs(new AudioBuffer((TALVCSimpleAudioBuffer*)BufferOut), populated, finished);
 		// As with the filter callback, the event handle is at offset 0 and the sender handle is at
 		// offset 4.
-		GetGenerateEvent((NativeScalar*)callback).Invoke(GetObjectHandleTarget((NativeHandle*)((nint)callback + 4)), args);
+		GetGenerateEvent((GenerateEventHandle*)callback).Invoke(GetObjectHandleTarget((NativeHandle*)((nint)callback + 4)), args);
 		*Populated = args.Populated ? 1 : 0;
 		*Finished = args.Finished ? 1 : 0;
 	}
@@ -872,14 +872,14 @@ internal partial class Module1
 		return callback;
 	}
 
-	internal unsafe static NativeScalar* AllocGenerateEventHandle(NativeScalar* slot, AudioGenerateEvent value)
+	internal unsafe static GenerateEventHandle* AllocGenerateEventHandle(GenerateEventHandle* slot, AudioGenerateEvent value)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(value);
 		*(int*)slot = (int)handle.ToPointer();
 		return slot;
 	}
 
-	internal unsafe static NativeScalar* AllocGenerateEventHandle(NativeScalar* target, NativeScalar* source)
+	internal unsafe static GenerateEventHandle* AllocGenerateEventHandle(GenerateEventHandle* target, GenerateEventHandle* source)
 	{
 		GCHandle original = (GCHandle)new IntPtr(*(int*)source);
 		IntPtr copy = (IntPtr)GCHandle.Alloc(original.Target);
@@ -888,14 +888,14 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeGenerateEventHandle(NativeScalar* slot)
+	internal unsafe static void FreeGenerateEventHandle(GenerateEventHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		handle.Free();
 		*(int*)slot = 0;
 	}
 
-	internal unsafe static AudioGenerateEvent GetGenerateEvent(NativeScalar* slot)
+	internal unsafe static AudioGenerateEvent GetGenerateEvent(GenerateEventHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		return (AudioGenerateEvent)handle.Target;
@@ -974,17 +974,17 @@ internal partial class Module1
 	{
 		// P2 is read as a null-terminated ANSI string and copied into a managed string before the
 		// handler runs.
-		GetWarningEventBase((NativeFlag*)callback).Delegate(P1, new string(P2), P3);
+		GetWarningEventBase((WarningEventHandle*)callback).Delegate(P1, new string(P2), P3);
 	}
 
-	internal unsafe static NativeCounter* AllocErrorEventHandle(NativeCounter* slot, Native.ALAudioOut._ErrorEventBase_ value)
+	internal unsafe static ErrorEventHandle* AllocErrorEventHandle(ErrorEventHandle* slot, Native.ALAudioOut._ErrorEventBase_ value)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(value);
 		*(int*)slot = (int)handle.ToPointer();
 		return slot;
 	}
 
-	internal unsafe static NativeCounter* AllocErrorEventHandle(NativeCounter* target, NativeCounter* source)
+	internal unsafe static ErrorEventHandle* AllocErrorEventHandle(ErrorEventHandle* target, ErrorEventHandle* source)
 	{
 		GCHandle original = (GCHandle)new IntPtr(*(int*)source);
 		IntPtr copy = (IntPtr)GCHandle.Alloc(original.Target);
@@ -993,14 +993,14 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeErrorEventHandle(NativeCounter* slot)
+	internal unsafe static void FreeErrorEventHandle(ErrorEventHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		handle.Free();
 		*(int*)slot = 0;
 	}
 
-	internal unsafe static Native.ALAudioOut._ErrorEventBase_ GetErrorEventBase(NativeCounter* slot)
+	internal unsafe static Native.ALAudioOut._ErrorEventBase_ GetErrorEventBase(ErrorEventHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		return (Native.ALAudioOut._ErrorEventBase_)handle.Target;
@@ -1016,14 +1016,14 @@ internal partial class Module1
 		return slot;
 	}
 
-	internal unsafe static NativeFlag* AllocWarningEventHandle(NativeFlag* slot, Native.ALAudioOut._WarningEventBase_ value)
+	internal unsafe static WarningEventHandle* AllocWarningEventHandle(WarningEventHandle* slot, Native.ALAudioOut._WarningEventBase_ value)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(value);
 		*(int*)slot = (int)handle.ToPointer();
 		return slot;
 	}
 
-	internal unsafe static NativeFlag* AllocWarningEventHandle(NativeFlag* target, NativeFlag* source)
+	internal unsafe static WarningEventHandle* AllocWarningEventHandle(WarningEventHandle* target, WarningEventHandle* source)
 	{
 		GCHandle original = (GCHandle)new IntPtr(*(int*)source);
 		IntPtr copy = (IntPtr)GCHandle.Alloc(original.Target);
@@ -1032,14 +1032,14 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeWarningEventHandle(NativeFlag* slot)
+	internal unsafe static void FreeWarningEventHandle(WarningEventHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		handle.Free();
 		*(int*)slot = 0;
 	}
 
-	internal unsafe static Native.ALAudioOut._WarningEventBase_ GetWarningEventBase(NativeFlag* slot)
+	internal unsafe static Native.ALAudioOut._WarningEventBase_ GetWarningEventBase(WarningEventHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		return (Native.ALAudioOut._WarningEventBase_)handle.Target;
@@ -1155,17 +1155,17 @@ internal partial class Module1
 	{
 		// The event handle is stored at offset 0 of the callback, and the integer argument is
 		// forwarded unchanged.
-		GetEventHandlerBase((NativeToken*)callback).Delegate(P1);
+		GetEventHandlerBase((EventHandlerHandle*)callback).Delegate(P1);
 	}
 
-	internal unsafe static NativeToken* AllocEventHandlerHandle(NativeToken* slot, Native.ALBasicGenericFilter._EventHandlerBase_ value)
+	internal unsafe static EventHandlerHandle* AllocEventHandlerHandle(EventHandlerHandle* slot, Native.ALBasicGenericFilter._EventHandlerBase_ value)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(value);
 		*(int*)slot = (int)handle.ToPointer();
 		return slot;
 	}
 
-	internal unsafe static NativeToken* AllocEventHandlerHandle(NativeToken* target, NativeToken* source)
+	internal unsafe static EventHandlerHandle* AllocEventHandlerHandle(EventHandlerHandle* target, EventHandlerHandle* source)
 	{
 		GCHandle original = (GCHandle)new IntPtr(*(int*)source);
 		IntPtr copy = (IntPtr)GCHandle.Alloc(original.Target);
@@ -1174,14 +1174,14 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeEventHandlerHandle(NativeToken* slot)
+	internal unsafe static void FreeEventHandlerHandle(EventHandlerHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		handle.Free();
 		*(int*)slot = 0;
 	}
 
-	internal unsafe static Native.ALBasicGenericFilter._EventHandlerBase_ GetEventHandlerBase(NativeToken* slot)
+	internal unsafe static Native.ALBasicGenericFilter._EventHandlerBase_ GetEventHandlerBase(EventHandlerHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		return (Native.ALBasicGenericFilter._EventHandlerBase_)handle.Target;
@@ -1578,7 +1578,7 @@ internal partial class Module1
 	{
 		// The native text is copied into a managed string, so the handler does not keep the native
 		// pointer.
-		GetDsGraphWarningBase((NativeCopyRecord*)callback).Delegate(P1, new string(P2), P3);
+		GetDsGraphWarningBase((DsGraphWarningHandle*)callback).Delegate(P1, new string(P2), P3);
 	}
 
 	internal unsafe static void* DeleteDsGraphEventHandlerCallback(Native.DSGraphProperty._CALLBACK_EventHandler_* callback, uint flags)
@@ -1593,17 +1593,17 @@ internal partial class Module1
 
 	internal unsafe static void OnDsGraphEventHandlerCallback(Native.DSGraphProperty._CALLBACK_EventHandler_* callback, int P1)
 	{
-		GetDsGraphEventHandlerBase((NativeCopyBuffer*)callback).Delegate(P1);
+		GetDsGraphEventHandlerBase((DsGraphEventHandlerHandle*)callback).Delegate(P1);
 	}
 
-	internal unsafe static NativeCopyHandle* AllocDsGraphErrorHandle(NativeCopyHandle* slot, Native.DSGraphProperty._ErrorEventBase_ value)
+	internal unsafe static DsGraphErrorHandle* AllocDsGraphErrorHandle(DsGraphErrorHandle* slot, Native.DSGraphProperty._ErrorEventBase_ value)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(value);
 		*(int*)slot = (int)handle.ToPointer();
 		return slot;
 	}
 
-	internal unsafe static NativeCopyHandle* AllocDsGraphErrorHandle(NativeCopyHandle* target, NativeCopyHandle* source)
+	internal unsafe static DsGraphErrorHandle* AllocDsGraphErrorHandle(DsGraphErrorHandle* target, DsGraphErrorHandle* source)
 	{
 		GCHandle original = (GCHandle)new IntPtr(*(int*)source);
 		IntPtr copy = (IntPtr)GCHandle.Alloc(original.Target);
@@ -1612,27 +1612,27 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeDsGraphErrorHandle(NativeCopyHandle* slot)
+	internal unsafe static void FreeDsGraphErrorHandle(DsGraphErrorHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		handle.Free();
 		*(int*)slot = 0;
 	}
 
-	internal unsafe static Native.DSGraphProperty._ErrorEventBase_ GetDsGraphErrorBase(NativeCopyHandle* slot)
+	internal unsafe static Native.DSGraphProperty._ErrorEventBase_ GetDsGraphErrorBase(DsGraphErrorHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		return (Native.DSGraphProperty._ErrorEventBase_)handle.Target;
 	}
 
-	internal unsafe static NativeCopyRecord* AllocDsGraphWarningHandle(NativeCopyRecord* slot, Native.DSGraphProperty._WarningEventBase_ value)
+	internal unsafe static DsGraphWarningHandle* AllocDsGraphWarningHandle(DsGraphWarningHandle* slot, Native.DSGraphProperty._WarningEventBase_ value)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(value);
 		*(int*)slot = (int)handle.ToPointer();
 		return slot;
 	}
 
-	internal unsafe static NativeCopyRecord* AllocDsGraphWarningHandle(NativeCopyRecord* target, NativeCopyRecord* source)
+	internal unsafe static DsGraphWarningHandle* AllocDsGraphWarningHandle(DsGraphWarningHandle* target, DsGraphWarningHandle* source)
 	{
 		GCHandle original = (GCHandle)new IntPtr(*(int*)source);
 		IntPtr copy = (IntPtr)GCHandle.Alloc(original.Target);
@@ -1641,27 +1641,27 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeDsGraphWarningHandle(NativeCopyRecord* slot)
+	internal unsafe static void FreeDsGraphWarningHandle(DsGraphWarningHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		handle.Free();
 		*(int*)slot = 0;
 	}
 
-	internal unsafe static Native.DSGraphProperty._WarningEventBase_ GetDsGraphWarningBase(NativeCopyRecord* slot)
+	internal unsafe static Native.DSGraphProperty._WarningEventBase_ GetDsGraphWarningBase(DsGraphWarningHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		return (Native.DSGraphProperty._WarningEventBase_)handle.Target;
 	}
 
-	internal unsafe static NativeCopyBuffer* AllocDsGraphEventHandlerHandle(NativeCopyBuffer* slot, Native.DSGraphProperty._EventHandlerBase_ value)
+	internal unsafe static DsGraphEventHandlerHandle* AllocDsGraphEventHandlerHandle(DsGraphEventHandlerHandle* slot, Native.DSGraphProperty._EventHandlerBase_ value)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(value);
 		*(int*)slot = (int)handle.ToPointer();
 		return slot;
 	}
 
-	internal unsafe static NativeCopyBuffer* AllocDsGraphEventHandlerHandle(NativeCopyBuffer* target, NativeCopyBuffer* source)
+	internal unsafe static DsGraphEventHandlerHandle* AllocDsGraphEventHandlerHandle(DsGraphEventHandlerHandle* target, DsGraphEventHandlerHandle* source)
 	{
 		GCHandle original = (GCHandle)new IntPtr(*(int*)source);
 		IntPtr copy = (IntPtr)GCHandle.Alloc(original.Target);
@@ -1670,14 +1670,14 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeDsGraphEventHandlerHandle(NativeCopyBuffer* slot)
+	internal unsafe static void FreeDsGraphEventHandlerHandle(DsGraphEventHandlerHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		handle.Free();
 		*(int*)slot = 0;
 	}
 
-	internal unsafe static Native.DSGraphProperty._EventHandlerBase_ GetDsGraphEventHandlerBase(NativeCopyBuffer* slot)
+	internal unsafe static Native.DSGraphProperty._EventHandlerBase_ GetDsGraphEventHandlerBase(DsGraphEventHandlerHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		return (Native.DSGraphProperty._EventHandlerBase_)handle.Target;
@@ -1778,17 +1778,17 @@ internal partial class Module1
 	{
 		// The status code is cast directly to WMFStatus, so a value without a named member reaches
 		// the handler unchanged.
-		GetWmfStatusBase((NativeCopyProfile*)callback).Delegate(P1, (WMFStatus)P2);
+		GetWmfStatusBase((WmfStatusHandle*)callback).Delegate(P1, (WMFStatus)P2);
 	}
 
-	internal unsafe static NativeCopyProfile* AllocWmfStatusHandle(NativeCopyProfile* slot, Native.MLASFPlayer._WMFStatusEventBase_ value)
+	internal unsafe static WmfStatusHandle* AllocWmfStatusHandle(WmfStatusHandle* slot, Native.MLASFPlayer._WMFStatusEventBase_ value)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(value);
 		*(int*)slot = (int)handle.ToPointer();
 		return slot;
 	}
 
-	internal unsafe static NativeCopyProfile* AllocWmfStatusHandle(NativeCopyProfile* target, NativeCopyProfile* source)
+	internal unsafe static WmfStatusHandle* AllocWmfStatusHandle(WmfStatusHandle* target, WmfStatusHandle* source)
 	{
 		GCHandle original = (GCHandle)new IntPtr(*(int*)source);
 		IntPtr copy = (IntPtr)GCHandle.Alloc(original.Target);
@@ -1797,14 +1797,14 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeWmfStatusHandle(NativeCopyProfile* slot)
+	internal unsafe static void FreeWmfStatusHandle(WmfStatusHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		handle.Free();
 		*(int*)slot = 0;
 	}
 
-	internal unsafe static Native.MLASFPlayer._WMFStatusEventBase_ GetWmfStatusBase(NativeCopyProfile* slot)
+	internal unsafe static Native.MLASFPlayer._WMFStatusEventBase_ GetWmfStatusBase(WmfStatusHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		return (Native.MLASFPlayer._WMFStatusEventBase_)handle.Target;
@@ -1831,14 +1831,14 @@ internal partial class Module1
 		return callback;
 	}
 
-	internal unsafe static NativeCopyCounter* AllocProfileLoadHandle(NativeCopyCounter* slot, Native.MLASFProfile._ASFProfileLoadEventBase_ value)
+	internal unsafe static ProfileLoadHandle* AllocProfileLoadHandle(ProfileLoadHandle* slot, Native.MLASFProfile._ASFProfileLoadEventBase_ value)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(value);
 		*(int*)slot = (int)handle.ToPointer();
 		return slot;
 	}
 
-	internal unsafe static NativeCopyCounter* AllocProfileLoadHandle(NativeCopyCounter* target, NativeCopyCounter* source)
+	internal unsafe static ProfileLoadHandle* AllocProfileLoadHandle(ProfileLoadHandle* target, ProfileLoadHandle* source)
 	{
 		GCHandle original = (GCHandle)new IntPtr(*(int*)source);
 		IntPtr copy = (IntPtr)GCHandle.Alloc(original.Target);
@@ -1847,14 +1847,14 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeProfileLoadHandle(NativeCopyCounter* slot)
+	internal unsafe static void FreeProfileLoadHandle(ProfileLoadHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		handle.Free();
 		*(int*)slot = 0;
 	}
 
-	internal unsafe static Native.MLASFProfile._ASFProfileLoadEventBase_ GetProfileLoadBase(NativeCopyCounter* slot)
+	internal unsafe static Native.MLASFProfile._ASFProfileLoadEventBase_ GetProfileLoadBase(ProfileLoadHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		return (Native.MLASFProfile._ASFProfileLoadEventBase_)handle.Target;
@@ -1997,7 +1997,7 @@ internal partial class Module1
 
 	internal unsafe static void OnMlWmfWarningCallback(Native.MLWMFBaseComponent._CALLBACK_WarningEvent_* callback, int P1, sbyte* P2, int P3)
 	{
-		GetMlWmfWarningBase((NativeCopyToken*)callback).Delegate(P1, new string(P2), P3);
+		GetMlWmfWarningBase((MlWmfWarningHandle*)callback).Delegate(P1, new string(P2), P3);
 	}
 
 	internal unsafe static void* DeleteMlWmfStatusCallback(Native.MLWMFBaseComponent._CALLBACK_WMFStatusEvent_* callback, uint flags)
@@ -2013,17 +2013,17 @@ internal partial class Module1
 	internal unsafe static void OnMlWmfStatusCallback(Native.MLWMFBaseComponent._CALLBACK_WMFStatusEvent_* callback, int P1, int P2)
 	{
 		// The status code is cast without a range check, as in the ASF player callback.
-		GetMlWmfStatusBase((NativeCopyCursor*)callback).Delegate(P1, (WMFStatus)P2);
+		GetMlWmfStatusBase((MlWmfStatusHandle*)callback).Delegate(P1, (WMFStatus)P2);
 	}
 
-	internal unsafe static NativeCopyStream* AllocMlWmfErrorHandle(NativeCopyStream* slot, Native.MLWMFBaseComponent._ErrorEventBase_ value)
+	internal unsafe static MlWmfErrorHandle* AllocMlWmfErrorHandle(MlWmfErrorHandle* slot, Native.MLWMFBaseComponent._ErrorEventBase_ value)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(value);
 		*(int*)slot = (int)handle.ToPointer();
 		return slot;
 	}
 
-	internal unsafe static NativeCopyStream* AllocMlWmfErrorHandle(NativeCopyStream* target, NativeCopyStream* source)
+	internal unsafe static MlWmfErrorHandle* AllocMlWmfErrorHandle(MlWmfErrorHandle* target, MlWmfErrorHandle* source)
 	{
 		GCHandle original = (GCHandle)new IntPtr(*(int*)source);
 		IntPtr copy = (IntPtr)GCHandle.Alloc(original.Target);
@@ -2032,27 +2032,27 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeMlWmfErrorHandle(NativeCopyStream* slot)
+	internal unsafe static void FreeMlWmfErrorHandle(MlWmfErrorHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		handle.Free();
 		*(int*)slot = 0;
 	}
 
-	internal unsafe static Native.MLWMFBaseComponent._ErrorEventBase_ GetMlWmfErrorBase(NativeCopyStream* slot)
+	internal unsafe static Native.MLWMFBaseComponent._ErrorEventBase_ GetMlWmfErrorBase(MlWmfErrorHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		return (Native.MLWMFBaseComponent._ErrorEventBase_)handle.Target;
 	}
 
-	internal unsafe static NativeCopyToken* AllocMlWmfWarningHandle(NativeCopyToken* slot, Native.MLWMFBaseComponent._WarningEventBase_ value)
+	internal unsafe static MlWmfWarningHandle* AllocMlWmfWarningHandle(MlWmfWarningHandle* slot, Native.MLWMFBaseComponent._WarningEventBase_ value)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(value);
 		*(int*)slot = (int)handle.ToPointer();
 		return slot;
 	}
 
-	internal unsafe static NativeCopyToken* AllocMlWmfWarningHandle(NativeCopyToken* target, NativeCopyToken* source)
+	internal unsafe static MlWmfWarningHandle* AllocMlWmfWarningHandle(MlWmfWarningHandle* target, MlWmfWarningHandle* source)
 	{
 		GCHandle original = (GCHandle)new IntPtr(*(int*)source);
 		IntPtr copy = (IntPtr)GCHandle.Alloc(original.Target);
@@ -2061,27 +2061,27 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeMlWmfWarningHandle(NativeCopyToken* slot)
+	internal unsafe static void FreeMlWmfWarningHandle(MlWmfWarningHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		handle.Free();
 		*(int*)slot = 0;
 	}
 
-	internal unsafe static Native.MLWMFBaseComponent._WarningEventBase_ GetMlWmfWarningBase(NativeCopyToken* slot)
+	internal unsafe static Native.MLWMFBaseComponent._WarningEventBase_ GetMlWmfWarningBase(MlWmfWarningHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		return (Native.MLWMFBaseComponent._WarningEventBase_)handle.Target;
 	}
 
-	internal unsafe static NativeCopyCursor* AllocMlWmfStatusHandle(NativeCopyCursor* slot, Native.MLWMFBaseComponent._WMFStatusEventBase_ value)
+	internal unsafe static MlWmfStatusHandle* AllocMlWmfStatusHandle(MlWmfStatusHandle* slot, Native.MLWMFBaseComponent._WMFStatusEventBase_ value)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(value);
 		*(int*)slot = (int)handle.ToPointer();
 		return slot;
 	}
 
-	internal unsafe static NativeCopyCursor* AllocMlWmfStatusHandle(NativeCopyCursor* target, NativeCopyCursor* source)
+	internal unsafe static MlWmfStatusHandle* AllocMlWmfStatusHandle(MlWmfStatusHandle* target, MlWmfStatusHandle* source)
 	{
 		GCHandle original = (GCHandle)new IntPtr(*(int*)source);
 		IntPtr copy = (IntPtr)GCHandle.Alloc(original.Target);
@@ -2090,14 +2090,14 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeMlWmfStatusHandle(NativeCopyCursor* slot)
+	internal unsafe static void FreeMlWmfStatusHandle(MlWmfStatusHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		handle.Free();
 		*(int*)slot = 0;
 	}
 
-	internal unsafe static Native.MLWMFBaseComponent._WMFStatusEventBase_ GetMlWmfStatusBase(NativeCopyCursor* slot)
+	internal unsafe static Native.MLWMFBaseComponent._WMFStatusEventBase_ GetMlWmfStatusBase(MlWmfStatusHandle* slot)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)slot);
 		return (Native.MLWMFBaseComponent._WMFStatusEventBase_)handle.Target;

@@ -260,21 +260,21 @@ internal partial class Module1
 	{
 		// P4 is an in-out flag: the handler sees the engine's value and what it leaves goes back.
 		bool result = *P4 != 0;
-		GetErrorEventBase((NativeCounter*)callback).Delegate(P1, new string(P2), P3, ref result);
+		GetErrorEventBase((ErrorEventHandle*)callback).Delegate(P1, new string(P2), P3, ref result);
 		*P4 = result ? 1 : 0;
 	}
 
 	internal unsafe static void OnDsGraphErrorCallback(Native.DSGraphProperty._CALLBACK_ErrorEvent_* callback, int P1, sbyte* P2, int P3, int* P4)
 	{
 		bool result = *P4 != 0;
-		GetDsGraphErrorBase((NativeCopyHandle*)callback).Delegate(P1, new string(P2), P3, ref result);
+		GetDsGraphErrorBase((DsGraphErrorHandle*)callback).Delegate(P1, new string(P2), P3, ref result);
 		*P4 = result ? 1 : 0;
 	}
 
 	internal unsafe static void OnMlWmfErrorCallback(Native.MLWMFBaseComponent._CALLBACK_ErrorEvent_* callback, int P1, sbyte* P2, int P3, int* P4)
 	{
 		bool result = *P4 != 0;
-		GetMlWmfErrorBase((NativeCopyStream*)callback).Delegate(P1, new string(P2), P3, ref result);
+		GetMlWmfErrorBase((MlWmfErrorHandle*)callback).Delegate(P1, new string(P2), P3, ref result);
 		*P4 = result ? 1 : 0;
 	}
 
@@ -282,75 +282,75 @@ internal partial class Module1
 	{
 		// Both arguments are in-out: what the handler writes is what the engine goes on with.
 		bool flag = *P2 != 0;
-		GetProfileLoadBase((NativeCopyCounter*)callback).Delegate(ref *P1, ref flag);
+		GetProfileLoadBase((ProfileLoadHandle*)callback).Delegate(ref *P1, ref flag);
 		*P2 = flag ? 1 : 0;
 	}
 
 	internal unsafe static void DestroyProcessDataCallback(Native.SLGenericFilter._CALLBACK_ProcessDataEvent_* callback)
 	{
-		FreeProcessDataEventHandle((NativeTicket*)callback);
+		FreeProcessDataEventHandle((ProcessDataEventHandle*)callback);
 		FreeObjectHandle((NativeHandle*)((nint)callback + 4));
 	}
 
 	internal unsafe static void DestroyGenerateCallback(Native.ALGenericGen._CALLBACK_GenerateEvent_* callback)
 	{
-		FreeGenerateEventHandle((NativeScalar*)callback);
+		FreeGenerateEventHandle((GenerateEventHandle*)callback);
 		FreeObjectHandle((NativeHandle*)((nint)callback + 4));
 	}
 
 	internal unsafe static void DestroyErrorCallback(Native.ALAudioOut._CALLBACK_ErrorEvent_* callback)
 	{
-		FreeErrorEventHandle((NativeCounter*)callback);
+		FreeErrorEventHandle((ErrorEventHandle*)callback);
 	}
 
 	internal unsafe static void DestroyWarningCallback(Native.ALAudioOut._CALLBACK_WarningEvent_* callback)
 	{
-		FreeWarningEventHandle((NativeFlag*)callback);
+		FreeWarningEventHandle((WarningEventHandle*)callback);
 	}
 
 	internal unsafe static void DestroyEventHandlerCallback(Native.ALBasicGenericFilter._CALLBACK_EventHandler_* callback)
 	{
-		FreeEventHandlerHandle((NativeToken*)callback);
+		FreeEventHandlerHandle((EventHandlerHandle*)callback);
 	}
 
 	internal unsafe static void DestroyDsGraphErrorCallback(Native.DSGraphProperty._CALLBACK_ErrorEvent_* callback)
 	{
-		FreeDsGraphErrorHandle((NativeCopyHandle*)callback);
+		FreeDsGraphErrorHandle((DsGraphErrorHandle*)callback);
 	}
 
 	internal unsafe static void DestroyDsGraphWarningCallback(Native.DSGraphProperty._CALLBACK_WarningEvent_* callback)
 	{
-		FreeDsGraphWarningHandle((NativeCopyRecord*)callback);
+		FreeDsGraphWarningHandle((DsGraphWarningHandle*)callback);
 	}
 
 	internal unsafe static void DestroyDsGraphEventHandlerCallback(Native.DSGraphProperty._CALLBACK_EventHandler_* callback)
 	{
-		FreeDsGraphEventHandlerHandle((NativeCopyBuffer*)callback);
+		FreeDsGraphEventHandlerHandle((DsGraphEventHandlerHandle*)callback);
 	}
 
 	internal unsafe static void DestroyWmfStatusCallback(Native.MLASFPlayer._CALLBACK_WMFStatusEvent_* callback)
 	{
-		FreeWmfStatusHandle((NativeCopyProfile*)callback);
+		FreeWmfStatusHandle((WmfStatusHandle*)callback);
 	}
 
 	internal unsafe static void DestroyProfileLoadCallback(Native.MLASFProfile._CALLBACK_ASFProfileLoadEvent_* callback)
 	{
-		FreeProfileLoadHandle((NativeCopyCounter*)callback);
+		FreeProfileLoadHandle((ProfileLoadHandle*)callback);
 	}
 
 	internal unsafe static void DestroyMlWmfErrorCallback(Native.MLWMFBaseComponent._CALLBACK_ErrorEvent_* callback)
 	{
-		FreeMlWmfErrorHandle((NativeCopyStream*)callback);
+		FreeMlWmfErrorHandle((MlWmfErrorHandle*)callback);
 	}
 
 	internal unsafe static void DestroyMlWmfWarningCallback(Native.MLWMFBaseComponent._CALLBACK_WarningEvent_* callback)
 	{
-		FreeMlWmfWarningHandle((NativeCopyToken*)callback);
+		FreeMlWmfWarningHandle((MlWmfWarningHandle*)callback);
 	}
 
 	internal unsafe static void DestroyMlWmfStatusCallback(Native.MLWMFBaseComponent._CALLBACK_WMFStatusEvent_* callback)
 	{
-		FreeMlWmfStatusHandle((NativeCopyCursor*)callback);
+		FreeMlWmfStatusHandle((MlWmfStatusHandle*)callback);
 	}
 
 	[DllImport("AudioLabVCL", CallingConvention = CallingConvention.Cdecl)]

@@ -17,19 +17,19 @@ public struct TALExposedAudioBuffer { }
 public struct _EXCEPTION_POINTERS { }
 
 internal struct NativeHandle { private int handle; }
-internal struct NativeToken { private int handle; }
-internal struct NativeTicket { private int handle; }
-internal struct NativeScalar { private int handle; }
-internal struct NativeFlag { private int handle; }
-internal struct NativeCounter { private int handle; }
-internal struct NativeCopyToken { private int handle; }
-internal struct NativeCopyStream { private int handle; }
-internal struct NativeCopyRecord { private int handle; }
-internal struct NativeCopyProfile { private int handle; }
-internal struct NativeCopyHandle { private int handle; }
-internal struct NativeCopyCursor { private int handle; }
-internal struct NativeCopyCounter { private int handle; }
-internal struct NativeCopyBuffer { private int handle; }
+internal struct EventHandlerHandle { private int handle; }
+internal struct ProcessDataEventHandle { private int handle; }
+internal struct GenerateEventHandle { private int handle; }
+internal struct WarningEventHandle { private int handle; }
+internal struct ErrorEventHandle { private int handle; }
+internal struct MlWmfWarningHandle { private int handle; }
+internal struct MlWmfErrorHandle { private int handle; }
+internal struct DsGraphWarningHandle { private int handle; }
+internal struct WmfStatusHandle { private int handle; }
+internal struct DsGraphErrorHandle { private int handle; }
+internal struct MlWmfStatusHandle { private int handle; }
+internal struct ProfileLoadHandle { private int handle; }
+internal struct DsGraphEventHandlerHandle { private int handle; }
 
 namespace CrtImplementationDetails
 {

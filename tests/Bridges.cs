@@ -24,7 +24,7 @@ namespace Ixvotix.AudioLab.Tests
 		public void Attach(int handle)
 		{
 			_m_Dispatcher = (Native.ALAudioOut._CALLBACK_ErrorEvent_*)Module1.@new(4);
-			Module1.AllocErrorEventHandle((NativeCounter*)_m_Dispatcher, this);
+			Module1.AllocErrorEventHandle((ErrorEventHandle*)_m_Dispatcher, this);
 			Access.VCL_SetMethodProperty(handle, "OnError", Native.ALAudioOut._CALLBACK_ErrorEvent_.Entry, (nint)_m_Dispatcher);
 		}
 	}
@@ -40,7 +40,7 @@ namespace Ixvotix.AudioLab.Tests
 		public void Attach(int handle)
 		{
 			_m_Dispatcher = (Native.ALAudioOut._CALLBACK_WarningEvent_*)Module1.@new(4);
-			Module1.AllocWarningEventHandle((NativeFlag*)_m_Dispatcher, this);
+			Module1.AllocWarningEventHandle((WarningEventHandle*)_m_Dispatcher, this);
 			Access.VCL_SetMethodProperty(handle, "OnWarning", Native.ALAudioOut._CALLBACK_WarningEvent_.Entry, (nint)_m_Dispatcher);
 		}
 	}
@@ -56,7 +56,7 @@ namespace Ixvotix.AudioLab.Tests
 		public void Attach(int handle, string eventName)
 		{
 			_m_Dispatcher = (Native.ALBasicGenericFilter._CALLBACK_EventHandler_*)Module1.@new(4);
-			Module1.AllocEventHandlerHandle((NativeToken*)_m_Dispatcher, this);
+			Module1.AllocEventHandlerHandle((EventHandlerHandle*)_m_Dispatcher, this);
 			Access.VCL_SetMethodProperty(handle, eventName, Native.ALBasicGenericFilter._CALLBACK_EventHandler_.Entry, (nint)_m_Dispatcher);
 		}
 	}
@@ -68,7 +68,7 @@ namespace Ixvotix.AudioLab.Tests
 		{
 			this.log = log;
 			_m_Dispatcher = (Native.DSGraphProperty._CALLBACK_ErrorEvent_*)Module1.@new(4);
-			Module1.AllocDsGraphErrorHandle((NativeCopyHandle*)_m_Dispatcher, this);
+			Module1.AllocDsGraphErrorHandle((DsGraphErrorHandle*)_m_Dispatcher, this);
 			Access.VCL_SetMethodProperty(handle, "OnError", Native.DSGraphProperty._CALLBACK_ErrorEvent_.Entry, (nint)_m_Dispatcher);
 		}
 		public override void Delegate(int P1, string P2, int P3, ref bool P4) { log.Add("error " + P2); }
@@ -81,7 +81,7 @@ namespace Ixvotix.AudioLab.Tests
 		{
 			this.log = log;
 			_m_Dispatcher = (Native.DSGraphProperty._CALLBACK_WarningEvent_*)Module1.@new(4);
-			Module1.AllocDsGraphWarningHandle((NativeCopyRecord*)_m_Dispatcher, this);
+			Module1.AllocDsGraphWarningHandle((DsGraphWarningHandle*)_m_Dispatcher, this);
 			Access.VCL_SetMethodProperty(handle, "OnWarning", Native.DSGraphProperty._CALLBACK_WarningEvent_.Entry, (nint)_m_Dispatcher);
 		}
 		public override void Delegate(int P1, string P2, int P3) { log.Add("warning " + P2); }
@@ -94,7 +94,7 @@ namespace Ixvotix.AudioLab.Tests
 		{
 			this.log = log;
 			_m_Dispatcher = (Native.DSGraphProperty._CALLBACK_EventHandler_*)Module1.@new(4);
-			Module1.AllocDsGraphEventHandlerHandle((NativeCopyBuffer*)_m_Dispatcher, this);
+			Module1.AllocDsGraphEventHandlerHandle((DsGraphEventHandlerHandle*)_m_Dispatcher, this);
 			Access.VCL_SetMethodProperty(handle, eventName, Native.DSGraphProperty._CALLBACK_EventHandler_.Entry, (nint)_m_Dispatcher);
 		}
 		public override void Delegate(int P1) { log.Add("event " + P1); }
@@ -106,7 +106,7 @@ namespace Ixvotix.AudioLab.Tests
 		public PlayerStatus(int handle) : base(null)
 		{
 			_m_Dispatcher = (Native.MLASFPlayer._CALLBACK_WMFStatusEvent_*)Module1.@new(4);
-			Module1.AllocWmfStatusHandle((NativeCopyProfile*)_m_Dispatcher, this);
+			Module1.AllocWmfStatusHandle((WmfStatusHandle*)_m_Dispatcher, this);
 			Access.VCL_SetMethodProperty(handle, "OnStatus", Native.MLASFPlayer._CALLBACK_WMFStatusEvent_.Entry, (nint)_m_Dispatcher);
 		}
 		public override void Delegate(int P1, WMFStatus P2) { Seen.Add(P2); }
@@ -120,7 +120,7 @@ namespace Ixvotix.AudioLab.Tests
 		public ProfileLoad(int handle) : base(null)
 		{
 			_m_Dispatcher = (Native.MLASFProfile._CALLBACK_ASFProfileLoadEvent_*)Module1.@new(4);
-			Module1.AllocProfileLoadHandle((NativeCopyCounter*)_m_Dispatcher, this);
+			Module1.AllocProfileLoadHandle((ProfileLoadHandle*)_m_Dispatcher, this);
 			Access.VCL_SetMethodProperty(handle, "OnProfileLoad", Native.MLASFProfile._CALLBACK_ASFProfileLoadEvent_.Entry, (nint)_m_Dispatcher);
 		}
 		public override void Delegate(ref int P1, ref bool P2)
@@ -138,7 +138,7 @@ namespace Ixvotix.AudioLab.Tests
 		{
 			this.log = log;
 			_m_Dispatcher = (Native.MLWMFBaseComponent._CALLBACK_WMFStatusEvent_*)Module1.@new(4);
-			Module1.AllocMlWmfStatusHandle((NativeCopyCursor*)_m_Dispatcher, this);
+			Module1.AllocMlWmfStatusHandle((MlWmfStatusHandle*)_m_Dispatcher, this);
 			Access.VCL_SetMethodProperty(handle, "OnStatus", Native.MLWMFBaseComponent._CALLBACK_WMFStatusEvent_.Entry, (nint)_m_Dispatcher);
 		}
 		public override void Delegate(int P1, WMFStatus P2) { log.Add(P1 + " " + P2); }
@@ -152,7 +152,7 @@ namespace Ixvotix.AudioLab.Tests
 		{
 			this.log = log;
 			_m_Dispatcher = (Native.MLWMFBaseComponent._CALLBACK_ErrorEvent_*)Module1.@new(4);
-			Module1.AllocMlWmfErrorHandle((NativeCopyStream*)_m_Dispatcher, this);
+			Module1.AllocMlWmfErrorHandle((MlWmfErrorHandle*)_m_Dispatcher, this);
 			Access.VCL_SetMethodProperty(handle, "OnError", Native.MLWMFBaseComponent._CALLBACK_ErrorEvent_.Entry, (nint)_m_Dispatcher);
 		}
 		public override void Delegate(int P1, string P2, int P3, ref bool P4) { log.Add(P1 + " error " + P2); P4 = GoOn; }
@@ -165,7 +165,7 @@ namespace Ixvotix.AudioLab.Tests
 		{
 			this.log = log;
 			_m_Dispatcher = (Native.MLWMFBaseComponent._CALLBACK_WarningEvent_*)Module1.@new(4);
-			Module1.AllocMlWmfWarningHandle((NativeCopyToken*)_m_Dispatcher, this);
+			Module1.AllocMlWmfWarningHandle((MlWmfWarningHandle*)_m_Dispatcher, this);
 			Access.VCL_SetMethodProperty(handle, "OnWarning", Native.MLWMFBaseComponent._CALLBACK_WarningEvent_.Entry, (nint)_m_Dispatcher);
 		}
 		public override void Delegate(int P1, string P2, int P3) { log.Add(P1 + " warning " + P2); }

@@ -9,7 +9,7 @@ namespace Ixvotix.AudioLab.Native.ALGenericGen
 		public unsafe void AddReff( int aHandle, string aEventName, AudioGenerateEvent aDelegate )
 		{
 			_m_Dispatcher = (_CALLBACK_GenerateEvent_*)Module1.@new( (uint)sizeof( _CALLBACK_GenerateEvent_ ) );
-			Module1.AllocGenerateEventHandle( (NativeScalar*)_m_Dispatcher, aDelegate );
+			Module1.AllocGenerateEventHandle( (GenerateEventHandle*)_m_Dispatcher, aDelegate );
 			Module1.AllocObjectHandle( (NativeHandle*)((nint)_m_Dispatcher + 4), this );
 			Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, _CALLBACK_GenerateEvent_.Entry, (nint)_m_Dispatcher );
 		}
@@ -23,7 +23,7 @@ namespace Ixvotix.AudioLab.Native.SLGenericFilter
 		public unsafe void AddReff( int aHandle, string aEventName, AudioProcessDataEvent aDelegate )
 		{
 			_m_Dispatcher = (_CALLBACK_ProcessDataEvent_*)Module1.@new( (uint)sizeof( _CALLBACK_ProcessDataEvent_ ) );
-			Module1.AllocProcessDataEventHandle( (NativeTicket*)_m_Dispatcher, aDelegate );
+			Module1.AllocProcessDataEventHandle( (ProcessDataEventHandle*)_m_Dispatcher, aDelegate );
 			Module1.AllocObjectHandle( (NativeHandle*)((nint)_m_Dispatcher + 4), this );
 			Vcl.Native.Access.VCL_SetMethodProperty( aHandle, aEventName, _CALLBACK_ProcessDataEvent_.Entry, (nint)_m_Dispatcher );
 		}
