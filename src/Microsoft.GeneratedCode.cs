@@ -409,7 +409,7 @@ internal partial class Module1
 			{
 				OnUnloadException(support, null);
 			}
-			ThrowModuleLoadException(GetHandleMessage((NativeHandleBlock*)support), (Exception)null);
+			ThrowModuleLoadException(GetHandleMessage((NativeHandleBlock*)support), null);
 		}
 	}
 
@@ -692,7 +692,7 @@ internal partial class Module1
 
 	internal unsafe static void* GetBlockBufferData(TSLVCSimpleBlockBuffer* buffer)
 	{
-		return (void*)GetMemoryBufferData((TSLVCMemoryBuffer*)buffer);
+		return GetMemoryBufferData((TSLVCMemoryBuffer*)buffer);
 	}
 
 	internal unsafe static void ReleaseMemoryBuffer(TSLVCMemoryBuffer* buffer)
@@ -773,7 +773,7 @@ internal partial class Module1
 		// handles are released even when the caller owns the storage.
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)callback);
+			delete(callback);
 		}
 		// The pointer is returned even after delete. Callers must not dereference it when bit 0
 		// was set.
@@ -867,7 +867,7 @@ internal partial class Module1
 		DestroyGenerateCallback(callback);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)callback);
+			delete(callback);
 		}
 		return callback;
 	}
@@ -955,7 +955,7 @@ internal partial class Module1
 		DestroyErrorCallback(callback);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)callback);
+			delete(callback);
 		}
 		return callback;
 	}
@@ -965,7 +965,7 @@ internal partial class Module1
 		DestroyWarningCallback(callback);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)callback);
+			delete(callback);
 		}
 		return callback;
 	}
@@ -1146,7 +1146,7 @@ internal partial class Module1
 		DestroyEventHandlerCallback(callback);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)callback);
+			delete(callback);
 		}
 		return callback;
 	}
@@ -1559,7 +1559,7 @@ internal partial class Module1
 		DestroyDsGraphErrorCallback(callback);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)callback);
+			delete(callback);
 		}
 		return callback;
 	}
@@ -1569,7 +1569,7 @@ internal partial class Module1
 		DestroyDsGraphWarningCallback(callback);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)callback);
+			delete(callback);
 		}
 		return callback;
 	}
@@ -1586,7 +1586,7 @@ internal partial class Module1
 		DestroyDsGraphEventHandlerCallback(callback);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)callback);
+			delete(callback);
 		}
 		return callback;
 	}
@@ -1769,7 +1769,7 @@ internal partial class Module1
 		DestroyWmfStatusCallback(callback);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)callback);
+			delete(callback);
 		}
 		return callback;
 	}
@@ -1826,7 +1826,7 @@ internal partial class Module1
 		DestroyProfileLoadCallback(callback);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)callback);
+			delete(callback);
 		}
 		return callback;
 	}
@@ -1980,7 +1980,7 @@ internal partial class Module1
 		DestroyMlWmfErrorCallback(callback);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)callback);
+			delete(callback);
 		}
 		return callback;
 	}
@@ -1990,7 +1990,7 @@ internal partial class Module1
 		DestroyMlWmfWarningCallback(callback);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)callback);
+			delete(callback);
 		}
 		return callback;
 	}
@@ -2005,7 +2005,7 @@ internal partial class Module1
 		DestroyMlWmfStatusCallback(callback);
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)callback);
+			delete(callback);
 		}
 		return callback;
 	}

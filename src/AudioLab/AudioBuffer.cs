@@ -88,7 +88,7 @@ namespace Ixvotix.AudioLab
 		    } finally
 			{
     			// Only on failure; a constructed buffer keeps its reference until Dispose.
-    			if( !Convert.ToBoolean(succeeded) )
+    			if( !succeeded )
 	    			Dispose(true);
 			}
 		}
@@ -143,7 +143,7 @@ else				copySize = Src.GetByteSize();
 			// content survives the copy.
             Unique( Src.GetByteSize() < GetByteSize() );
 			
-            Module1.memcpy( FDataPtr, (void*)Src.Read(), (uint)(copySize) );
+            Module1.memcpy( FDataPtr, Src.Read(), copySize );
 		}
 
         public unsafe void Zero()
@@ -153,7 +153,7 @@ else				copySize = Src.GetByteSize();
 			if( GetSampleBitWidth() == 8 )
 				Assign(0);
 			else
-				Module1.memset( (void*)Write(), 0, GetByteSize() );
+				Module1.memset( Write(), 0, GetByteSize() );
 		}
 
 		public unsafe void Add( AudioBuffer rhs)
@@ -354,7 +354,7 @@ else				copySize = Src.GetByteSize();
 
         public override unsafe void* GetPasBuffer()
         {
-            return (void*)pPasBuffer;
+            return pPasBuffer;
         }
 
 		/// <summary>
@@ -376,7 +376,7 @@ else				copySize = Src.GetByteSize();
 		{
 			// Resize comes before Write so the copy of ASize bytes fits the data.
 			Resize(ASize);
-			Module1.memcpy( (void*)Write(), (void*)AData, (uint)(ASize) );
+			Module1.memcpy( Write(), AData, (uint)ASize );
 		}
 
 		protected virtual unsafe void Assign( AudioBuffer other)

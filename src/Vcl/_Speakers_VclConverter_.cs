@@ -37,7 +37,7 @@ namespace Vcl
 				if( ci != null )
 				{
 					o = new Object[1];
-					o[0] = (Object)valL.AsInt();
+					o[0] = valL.AsInt();
 					return new System.ComponentModel.Design.Serialization.InstanceDescriptor( ci, o );
 				}
 				}

@@ -29,7 +29,7 @@ namespace Ixvotix.AudioLab.Native
 			{
 				// Copy before destroying, because the pointer is invalid after
 				// VCL_DestroyAnsiString.
-				str1 = new string( (sbyte*)(void*)Module1.VCL_GetCString( propstrval ) );
+				str1 = new string( Module1.VCL_GetCString( propstrval ) );
 				Module1.VCL_DestroyAnsiString( propstrval );
 			}
 			else
@@ -133,7 +133,7 @@ namespace Ixvotix.AudioLab.Native
 			string str1;
 			if( propstrval != 0 )
 			{
-				str1 = new string( (sbyte*)(void*)Module1.VCL_GetCString( propstrval ) );
+				str1 = new string( Module1.VCL_GetCString( propstrval ) );
 				Module1.VCL_DestroyAnsiString( propstrval );
 			}
 			else

@@ -60,7 +60,7 @@ namespace Ixvotix.AudioLab.Native
 			{
 				// The copy must happen before the destroy call, because the pointer is invalid
 				// afterwards.
-				str1 = new string( (sbyte*)(void*)Module1.VCL_GetCString( propstrval ) );
+				str1 = new string( Module1.VCL_GetCString( propstrval ) );
 				Module1.VCL_DestroyAnsiString( propstrval );
 			}
 			else
@@ -74,7 +74,7 @@ namespace Ixvotix.AudioLab.Native
 			string str1;
 			if( propstrval != 0 )
 			{
-				str1 = new string( (sbyte*)(void*)Module1.VCL_GetCString( propstrval ) );
+				str1 = new string( Module1.VCL_GetCString( propstrval ) );
 				Module1.VCL_DestroyAnsiString( propstrval );
 			}
 			else
@@ -88,7 +88,7 @@ namespace Ixvotix.AudioLab.Native
 			string str1;
 			if( propstrval != 0 )
 			{
-				str1 = new string( (sbyte*)(void*)Module1.VCL_GetCString( propstrval ) );
+				str1 = new string( Module1.VCL_GetCString( propstrval ) );
 				Module1.VCL_DestroyAnsiString( propstrval );
 			}
 			else
@@ -114,7 +114,7 @@ namespace Ixvotix.AudioLab.Native
 			string str1;
 			if( propstrval != 0 )
 			{
-				str1 = new string( (sbyte*)(void*)Module1.VCL_GetCString( propstrval ) );
+				str1 = new string( Module1.VCL_GetCString( propstrval ) );
 				Module1.VCL_DestroyAnsiString( propstrval );
 			}
 			else
