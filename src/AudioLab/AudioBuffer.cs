@@ -409,9 +409,9 @@ else				copySize = Src.GetByteSize();
 		/// Managed disposal releases the native buffer before the base runs; finalizer disposal
 		/// leaves it alone.
 		/// </summary>
-		protected override void Dispose(Boolean r)
+		protected override void Dispose(Boolean disposing)
 		{
-			if( r )
+			if( disposing )
 			{
 				try
 				{

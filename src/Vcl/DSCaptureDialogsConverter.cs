@@ -28,7 +28,7 @@ namespace Vcl
 			if( ( destinationType == typeof( InstanceDescriptor ) ) &&
 				( value.GetType() == typeof( Ixvotix.AudioLab.DSCaptureDialogs ) ) )
 			{
-				Ixvotix.AudioLab.DSCaptureDialogs mp = (Ixvotix.AudioLab.DSCaptureDialogs)value;
+				Ixvotix.AudioLab.DSCaptureDialogs dialogs = (Ixvotix.AudioLab.DSCaptureDialogs)value;
 
 				Type[] types = new Type[1];
 				types[ 0 ] = typeof( int );
@@ -42,7 +42,7 @@ namespace Vcl
 
 					// Only the flag bits are serialized. The handle, name and accessors are not,
 					// so the rebuilt struct is not bound to a native instance.
-					arguments[ 0 ] = mp.AsInt();
+					arguments[ 0 ] = dialogs.AsInt();
 					return new InstanceDescriptor( constructor, arguments );
 				}
 			}

@@ -28,7 +28,7 @@ namespace Vcl
 			if( destinationType == typeof(System.ComponentModel.Design.Serialization.InstanceDescriptor)
 				&& value.GetType() == typeof(Ixvotix.AudioLab.Speakers) )
 			{
-				Ixvotix.AudioLab.Speakers valL = (Ixvotix.AudioLab.Speakers)value;
+				Ixvotix.AudioLab.Speakers speakers = (Ixvotix.AudioLab.Speakers)value;
 				t = new Type[1];
 				t[0] = typeof(int);
 				// Uses the single-int constructor, so only the bit mask is saved and any binding
@@ -37,7 +37,7 @@ namespace Vcl
 				if( ci != null )
 				{
 					o = new Object[1];
-					o[0] = valL.AsInt();
+					o[0] = speakers.AsInt();
 					return new System.ComponentModel.Design.Serialization.InstanceDescriptor( ci, o );
 				}
 				}

@@ -23,18 +23,18 @@ namespace Ixvotix.AudioLab.Native
 		/// </summary>
 		public unsafe static string GetName( int Instance )
 		{
-			int propstrval = Module1.TALAudioCompressionItem_GetNameStr( Instance );
-			string str1;
-			if( propstrval != 0 )
+			int stringHandle = Module1.TALAudioCompressionItem_GetNameStr( Instance );
+			string name;
+			if( stringHandle != 0 )
 			{
 				// Copy before destroying, because the pointer is invalid after
 				// VCL_DestroyAnsiString.
-				str1 = new string( Module1.VCL_GetCString( propstrval ) );
-				Module1.VCL_DestroyAnsiString( propstrval );
+				name = new string( Module1.VCL_GetCString( stringHandle ) );
+				Module1.VCL_DestroyAnsiString( stringHandle );
 			}
 			else
-				str1 = "";
-			return str1;
+				name = "";
+			return name;
 		}
 
 		#endregion
@@ -129,16 +129,16 @@ namespace Ixvotix.AudioLab.Native
 		{
 			// A zero handle gives an empty string. Otherwise the text is copied and the native
 			// string freed.
-			int propstrval = Module1.TDSCompressionItem_GetVC_DeviceName( Instance );
-			string str1;
-			if( propstrval != 0 )
+			int stringHandle = Module1.TDSCompressionItem_GetVC_DeviceName( Instance );
+			string name;
+			if( stringHandle != 0 )
 			{
-				str1 = new string( Module1.VCL_GetCString( propstrval ) );
-				Module1.VCL_DestroyAnsiString( propstrval );
+				name = new string( Module1.VCL_GetCString( stringHandle ) );
+				Module1.VCL_DestroyAnsiString( stringHandle );
 			}
 			else
-				str1 = "";
-			return str1;
+				name = "";
+			return name;
 		}
 		#endregion
 	}

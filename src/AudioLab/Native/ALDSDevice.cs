@@ -54,46 +54,46 @@ namespace Ixvotix.AudioLab.Native
 		/// </summary>
 		public unsafe static string GetVC_OpenedDriverName( int Instance )
 		{
-			int propstrval = Module1.TDSDevice_GetVC_OpenedDriverName( Instance );
-			string str1;
-			if( propstrval != 0 )
+			int stringHandle = Module1.TDSDevice_GetVC_OpenedDriverName( Instance );
+			string name;
+			if( stringHandle != 0 )
 			{
 				// The copy must happen before the destroy call, because the pointer is invalid
 				// afterwards.
-				str1 = new string( Module1.VCL_GetCString( propstrval ) );
-				Module1.VCL_DestroyAnsiString( propstrval );
+				name = new string( Module1.VCL_GetCString( stringHandle ) );
+				Module1.VCL_DestroyAnsiString( stringHandle );
 			}
 			else
-				str1 = "";
-			return str1;
+				name = "";
+			return name;
 		}
 
 		public unsafe static string GetVC_OpenedDeviceName( int Instance )
 		{
-			int propstrval = Module1.TDSDevice_GetVC_OpenedDeviceName( Instance );
-			string str1;
-			if( propstrval != 0 )
+			int stringHandle = Module1.TDSDevice_GetVC_OpenedDeviceName( Instance );
+			string name;
+			if( stringHandle != 0 )
 			{
-				str1 = new string( Module1.VCL_GetCString( propstrval ) );
-				Module1.VCL_DestroyAnsiString( propstrval );
+				name = new string( Module1.VCL_GetCString( stringHandle ) );
+				Module1.VCL_DestroyAnsiString( stringHandle );
 			}
 			else
-				str1 = "";
-			return str1;
+				name = "";
+			return name;
 		}
 
 		public unsafe static string GetVC_DriverName( int Instance )
 		{
-			int propstrval = Module1.TDSDevice_GetVC_DriverName( Instance );
-			string str1;
-			if( propstrval != 0 )
+			int stringHandle = Module1.TDSDevice_GetVC_DriverName( Instance );
+			string name;
+			if( stringHandle != 0 )
 			{
-				str1 = new string( Module1.VCL_GetCString( propstrval ) );
-				Module1.VCL_DestroyAnsiString( propstrval );
+				name = new string( Module1.VCL_GetCString( stringHandle ) );
+				Module1.VCL_DestroyAnsiString( stringHandle );
 			}
 			else
-				str1 = "";
-			return str1;
+				name = "";
+			return name;
 		}
 		#endregion
 	}
@@ -110,16 +110,16 @@ namespace Ixvotix.AudioLab.Native
 		/// </summary>
 		public unsafe static string GetVC_DriverName( int Instance )
 		{
-			int propstrval = Module1.TDSDeviceItem_GetVC_DriverName( Instance );
-			string str1;
-			if( propstrval != 0 )
+			int stringHandle = Module1.TDSDeviceItem_GetVC_DriverName( Instance );
+			string name;
+			if( stringHandle != 0 )
 			{
-				str1 = new string( Module1.VCL_GetCString( propstrval ) );
-				Module1.VCL_DestroyAnsiString( propstrval );
+				name = new string( Module1.VCL_GetCString( stringHandle ) );
+				Module1.VCL_DestroyAnsiString( stringHandle );
 			}
 			else
-				str1 = "";
-			return str1;
+				name = "";
+			return name;
 		}
 		#endregion
 	}
